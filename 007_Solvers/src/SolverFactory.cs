@@ -1,0 +1,50 @@
+using GrapherDevelopersLibrary.GraphProblemSolverDefinitions;
+using Solvers.Properties;
+using System;
+
+namespace Solvers
+{
+	/// <summary>
+	/// Builds solver instances by reflection from a concrete solver type.
+	/// </summary>
+	public class SolverFactory: ISolverFactory
+	{
+		public IGraphSolver CreateSolver(Type solverInstanceType, string name = null)
+		{
+			return TryToCreateWithName(solverInstanceType, name);
+		}
+
+		/// <summary>
+		/// First tries a constructor that takes the name. Any failure, including a null name or a
+		/// missing constructor, falls back to the parameterless constructor.
+		/// </summary>
+		private IGraphSolver TryToCreateWithName(Type solverInstanceType, string name)
+		{
+			try
+			{
+				var theInstance = Activator.CreateInstance(solverInstanceType, name);
+				return (IGraphSolver)theInstance;
+			}
+			catch
+			{
+				return TryToCreateWithoutName(solverInstanceType);
+			}
+
+		}
+
+		private IGraphSolver TryToCreateWithoutName(Type solverInstanceType)
+		{
+			try
+			{
+				var theInstance = Activator.CreateInstance(solverInstanceType);
+				return (IGraphSolver)theInstance;
+			}
+			catch
+			{
+				// The original exception is discarded, and only this exception type reaches the
+				// caller.
+				throw new IncorrectSolverConstructorException(Resources.IncorrectSolverDefinitionText);
+			}
+		}
+	}
+}
