@@ -247,8 +247,7 @@ namespace GraphGenerators
             }
 
             IVertex startVertex = vertexMatrix[0, 0];
-            // Indexed by minimumNumberOfPathEdges-1, not the grid corner [metric-1, metric-1].
-            IVertex endVertex = vertexMatrix[minimumNumberOfPathEdges - 1, minimumNumberOfPathEdges - 1];
+            IVertex endVertex = vertexMatrix[vertexMatrixMetric - 1, vertexMatrixMetric - 1];
 
             // Both endpoints are pulled out before shuffling and put back at the ends, so callers
             // find them first and last; if either is not in the list, Remove does nothing and

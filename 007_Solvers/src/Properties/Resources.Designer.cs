@@ -57,7 +57,7 @@ namespace Solvers.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to TTTTTTTEEEESSSTTTTTTTTTTTT.
+        ///   Looks up a localized string similar to Default Eulerian Directed Cycle Solver.
         /// </summary>
         internal static string DefaultEulerianCycleSolverDirectedName {
             get {

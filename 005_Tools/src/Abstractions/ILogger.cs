@@ -1,0 +1,6 @@
+namespace Tools.Abstractions
+{
+    public interface ILogger
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace GrapherDevelopersLibrary.GraphProblemSolverDefinitions
+{
+    public interface IHamiltonianPathSolver : IGraphSolver
+    {
+    }
+}
