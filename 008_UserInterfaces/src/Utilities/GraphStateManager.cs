@@ -76,7 +76,7 @@ namespace UserInterfaces.Utilities
                 return null;
             // The header is the file name with the folder and ".gdf" removed, e.g.
             // "folder\map.gdf" gives "map".
-            var header = filePath.Split('\\').Last().Replace(".gdf", "");
+            var header = filePath.Split('\\', '/').Last().Replace(".gdf", "");
             var lines = new List<string>();
             lines.Add(header);
             lines.Add(lastVertexName);

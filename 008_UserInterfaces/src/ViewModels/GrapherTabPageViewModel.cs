@@ -698,6 +698,6 @@ namespace UserInterfaces.ViewModels
         /// </summary>
         /// <param name="filePath">Path to the loaded file.</param>
         /// <returns>Name of the instance of Grapher.</returns>
-        private string GetNameFromFilePath(string filePath) => filePath.Split('\\').Last().Replace(".gdf", "");
+        private string GetNameFromFilePath(string filePath) => filePath.Split('\\', '/').Last().Replace(".gdf", "");
     }
 }

@@ -18,7 +18,7 @@ namespace UserInterfaces.ViewModels
         public HelpViewModel(string htmlFileName)
         {
             var myExePath = Directory.GetCurrentDirectory();
-            this.Uri = new Uri("file:///" + myExePath + "/HelpHtmlFiles/" + htmlFileName + ".html");
+            this.Uri = new Uri(Path.Combine(myExePath, "HelpHtmlFiles", htmlFileName + ".html"));
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace UserInterfaces.Views
             graphDisplayer = new GraphDisplayer { Dock = DockStyle.Fill };
             graphDisplayer.IsResponsive = true;
 
-            graphDisplayer.HighlightMode = CustomControls.HighlightMode.WholeItem;
+            graphDisplayer.HighlightMode = CustomControls.HighlightMode.HighlightIfSelected;
 
             graphDisplayer.IsEdgeLinePartOfHighlightion = true;
             graphDisplayer.IsEdgeDirectionArrowPartOfHighlightion = true;
@@ -78,15 +78,15 @@ namespace UserInterfaces.Views
 
         private void CreateBindings()
         {
-            this.Binds(nameof(Text), viewModel, nameof(viewModel.GraphName), BindingWay.OneWayToControl);
+            this.Binds(nameof(Text), viewModel, nameof(viewModel.GraphName), BindingWay.OneWay);
 
             graphDisplayer.VertexGrid.Binds<IVertex>(viewModel, viewModel.Vertices, nameof(viewModel.VertexSelected), null);
             graphDisplayer.EdgeGrid.Binds<IEdge>(viewModel, viewModel.Edges, nameof(viewModel.EdgeSelected), null);
 
             // Canvas size flows only into the view model as LimitForX/LimitForY; the view model
             // never resizes the canvas.
-            graphDisplayer.Canvas.Binds(nameof(Width), viewModel, nameof(viewModel.LimitForX), BindingWay.OneWayToModel);
-            graphDisplayer.Canvas.Binds(nameof(Height), viewModel, nameof(viewModel.LimitForY), BindingWay.OneWayToModel);
+            graphDisplayer.Canvas.Binds(nameof(Width), viewModel, nameof(viewModel.LimitForX), BindingWay.OneWayToSource);
+            graphDisplayer.Canvas.Binds(nameof(Height), viewModel, nameof(viewModel.LimitForY), BindingWay.OneWayToSource);
 
             graphDisplayer.DeleteVertexButton.Binds(viewModel, viewModel.DeleteVertexCommand, null);
             graphDisplayer.MoveVertexUpButton.Binds(viewModel, viewModel.MoveVertexCloserToCollectionStartCommand, null);

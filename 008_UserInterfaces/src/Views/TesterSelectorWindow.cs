@@ -63,13 +63,13 @@ namespace UserInterfaces.Views
             this.subcaseNumberTrackBar.ValueChanged += this.OnSubcaseNumberTrackBarValueChanged;
             this.subcaseNumberTextBox.TextChanged += this.OnSubcaseNumberTextBoxTextChanged;
 
-            this.timeLimitTextBox.Binds("Text", this.viewModel, nameof(this.viewModel.TimeLimit), BindingWay.ObtainOnly,
+            this.timeLimitTextBox.Binds("Text", this.viewModel, nameof(this.viewModel.TimeLimit), BindingWay.TwoWay,
                 new IntStringConverter());
-            this.percentageTextBox.Binds("Text", this.viewModel, nameof(this.viewModel.AcceptancePercentage), BindingWay.ObtainOnly,
+            this.percentageTextBox.Binds("Text", this.viewModel, nameof(this.viewModel.AcceptancePercentage), BindingWay.TwoWay,
                 new IntStringConverter());
-            this.testNumberTextBox.Binds("Text", this.viewModel, nameof(this.viewModel.NumberOfTestsPerSubcase), BindingWay.ObtainOnly,
+            this.testNumberTextBox.Binds("Text", this.viewModel, nameof(this.viewModel.NumberOfTestsPerSubcase), BindingWay.TwoWay,
                 new IntStringConverter());
-            this.subcaseNumberTextBox.Binds("Text", this.viewModel, nameof(this.viewModel.NumberOfSubcasesPerTestCase), BindingWay.ObtainOnly,
+            this.subcaseNumberTextBox.Binds("Text", this.viewModel, nameof(this.viewModel.NumberOfSubcasesPerTestCase), BindingWay.TwoWay,
                 new IntStringConverter());
 
             this.Text = "Graphet - " + Properties.Resources.SelectTestAttributesText;

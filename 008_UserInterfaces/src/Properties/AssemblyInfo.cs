@@ -1,0 +1,3 @@
+using Tools;
+
+[assembly: ProductVersion("1.0.0")]

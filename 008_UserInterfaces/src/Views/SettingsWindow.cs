@@ -1,0 +1,160 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using CustomControls;
+using DTO;
+using GrapherDevelopersLibrary.GraphItems;
+using UserInterfaces.Abstractions;
+using WindowsFormsBinder;
+
+namespace UserInterfaces.Views
+{
+    /// <summary>
+    /// One tab for each settings group, each with its Reset button. The designer tab draws a
+    /// sample graph with the current designer settings, so that a change shows at once.
+    /// </summary>
+    public class SettingsWindow : Form
+    {
+        private readonly ISettingsViewModel viewModel;
+        private readonly GraphDisplayer graphDisplayer = new GraphDisplayer { Dock = DockStyle.Fill };
+
+        public SettingsWindow(ISettingsViewModel viewModel)
+        {
+            this.viewModel = viewModel;
+
+            var tabs = new TabControl { Dock = DockStyle.Fill };
+            tabs.TabPages.Add(CreateDesignerPage());
+            tabs.TabPages.Add(CreateTestPage());
+            tabs.TabPages.Add(CreateResultPage());
+            Controls.Add(tabs);
+            ClientSize = new Size(1000, 600);
+            StartPosition = FormStartPosition.CenterParent;
+            Text = Properties.Resources.SettingsMenuItemName;
+        }
+
+        private TabPage CreateDesignerPage()
+        {
+            TableLayoutPanel table = CreateTable();
+            AddColorButton(table, "Vertex border", nameof(viewModel.VertexBorderColor));
+            AddColorButton(table, "Vertex fill", nameof(viewModel.VertexFillColor));
+            AddColorButton(table, "Highlighted vertex fill", nameof(viewModel.VertexHighLightedFillColor));
+            AddColorButton(table, "Vertex label", nameof(viewModel.VertexLabelColor));
+            AddColorButton(table, "Edge", nameof(viewModel.EdgeColor));
+            AddColorButton(table, "Highlighted edge", nameof(viewModel.EdgeHighlightedColor));
+            AddNumberBox(table, "Marker size", nameof(viewModel.MarkerSize));
+            AddNumberBox(table, "Edge line width", nameof(viewModel.EdgeLineWidth));
+            AddNumberBox(table, "Highlighted edge line width", nameof(viewModel.EdgeHighlightedLineWidth));
+            AddNumberBox(table, "Self edge diameter", nameof(viewModel.SelfEdgeDiameter));
+            AddNumberBox(table, "Line hit tolerance", nameof(viewModel.LineHitTolerance));
+            AddResetButton(table, viewModel.ResetDesignerSettingsCommand);
+            table.Dock = DockStyle.Left;
+            table.Width = 360;
+
+            graphDisplayer.IsResponsive = false;
+            graphDisplayer.HighlightMode = HighlightMode.HighlightIfSelected;
+            graphDisplayer.HighlightionCheckBox.Checked = true;
+            graphDisplayer.IsEdgeLinePartOfHighlightion = true;
+            graphDisplayer.IsEdgeDirectionArrowPartOfHighlightion = true;
+            graphDisplayer.IsEdgeWeightPartOfHighlightion = true;
+            graphDisplayer.IsVertexPartOfHighlightion = true;
+            graphDisplayer.VertexGrid.Binds<IVertex>(viewModel, viewModel.Vertices, nameof(viewModel.VertexSelected));
+            graphDisplayer.EdgeGrid.Binds<IEdge>(viewModel, viewModel.Edges, nameof(viewModel.EdgeSelected));
+            ShowDesignerSettings();
+            viewModel.DesignerSettingsChanged += s => ShowDesignerSettings();
+
+            var page = new TabPage(Properties.Resources.DesignerText);
+            page.Controls.Add(graphDisplayer);
+            page.Controls.Add(table);
+            return page;
+        }
+
+        private TabPage CreateTestPage()
+        {
+            TableLayoutPanel table = CreateTable();
+            AddNumberBox(table, "Solving time limit (SATU)", nameof(viewModel.SolvingTimeLimit));
+            AddNumberBox(table, "Acceptance percentage", nameof(viewModel.AcceptancePercentage));
+            AddNumberBox(table, "Number of tests per subcase", nameof(viewModel.NumberOfTestsPerSubcase));
+            AddNumberBox(table, "Number of subcases per test case", nameof(viewModel.NumberOfSubcasesPerTestCase));
+            AddResetButton(table, viewModel.ResetTestSettingsCommand);
+            var page = new TabPage(Properties.Resources.TestText);
+            page.Controls.Add(table);
+            return page;
+        }
+
+        private TabPage CreateResultPage()
+        {
+            TableLayoutPanel table = CreateTable();
+            string[] names =
+            {
+                nameof(viewModel.Color000Percent), nameof(viewModel.Color010Percent), nameof(viewModel.Color020Percent),
+                nameof(viewModel.Color030Percent), nameof(viewModel.Color040Percent), nameof(viewModel.Color050Percent),
+                nameof(viewModel.Color060Percent), nameof(viewModel.Color070Percent), nameof(viewModel.Color080Percent),
+                nameof(viewModel.Color090Percent), nameof(viewModel.Color100Percent)
+            };
+            for (int i = 0; i < names.Length; i++)
+            {
+                AddColorButton(table, string.Format("{0}% success", i * 10), names[i]);
+            }
+            AddResetButton(table, viewModel.ResetResultSettingsCommand);
+            var page = new TabPage(Properties.Resources.ResultText);
+            page.Controls.Add(table);
+            return page;
+        }
+
+        private void ShowDesignerSettings()
+        {
+            graphDisplayer.ColorVertexBoundary = viewModel.VertexBorderColor;
+            graphDisplayer.ColorVertexFill = viewModel.VertexFillColor;
+            graphDisplayer.ColorVertexHighlightedFill = viewModel.VertexHighLightedFillColor;
+            graphDisplayer.ColorVertexText = viewModel.VertexLabelColor;
+            graphDisplayer.ColorEdge = viewModel.EdgeColor;
+            graphDisplayer.ColorEdgeHighlighted = viewModel.EdgeHighlightedColor;
+            graphDisplayer.VertexMarkerSize = viewModel.MarkerSize;
+            graphDisplayer.WidthEdge = viewModel.EdgeLineWidth;
+            graphDisplayer.WidthEdgeHighlighted = viewModel.EdgeHighlightedLineWidth;
+            graphDisplayer.SelfEdgeDiameter = viewModel.SelfEdgeDiameter;
+            graphDisplayer.LineHitTolerance = viewModel.LineHitTolerance;
+            graphDisplayer.Invalidate();
+        }
+
+        private static TableLayoutPanel CreateTable()
+            => new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true, Padding = new Padding(6) };
+
+        private static void AddRow(TableLayoutPanel table, string caption, Control control)
+        {
+            table.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left });
+            table.Controls.Add(control);
+        }
+
+        private void AddColorButton(TableLayoutPanel table, string caption, string propertyName)
+        {
+            var button = new Button { Width = 80, FlatStyle = FlatStyle.Flat };
+            button.Binds(nameof(button.BackColor), viewModel, propertyName, BindingWay.TwoWay);
+            button.Click += (o, e) =>
+            {
+                using (var colorDialog = new ColorDialog { Color = button.BackColor })
+                {
+                    if (colorDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        button.BackColor = colorDialog.Color;
+                    }
+                }
+            };
+            AddRow(table, caption, button);
+        }
+
+        private void AddNumberBox(TableLayoutPanel table, string caption, string propertyName)
+        {
+            var textBox = new TextBox { Width = 80 };
+            textBox.Binds(nameof(textBox.Text), viewModel, propertyName, BindingWay.TwoWay, new IntStringConverter());
+            AddRow(table, caption, textBox);
+        }
+
+        private void AddResetButton(TableLayoutPanel table, System.Windows.Input.ICommand command)
+        {
+            var button = new Button { Text = Properties.Resources.ResetText, AutoSize = true };
+            button.Binds(viewModel, command);
+            AddRow(table, string.Empty, button);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace SolverTesters.Abstractions
+{
+    public interface INotifySatuChanged
+    {
+        event Action<double> SatuChanged;
+    }
+}
