@@ -43,7 +43,11 @@ namespace WindowsFormsBinder
             if (selectedItemPropertyName != null)
                 BindSelectedItem();
             if (gridColumnDisplayDefinitions != null)
+            {
                 HandleColumns();
+                // Mono makes the columns anew when the grid is bound again.
+                dataGridView.DataBindingComplete += (o, e) => HandleColumns();
+            }
         }
 
         private void SignUpForCollectionChange()
@@ -148,7 +152,8 @@ namespace WindowsFormsBinder
             // Detached before any early return, so for row states other than Selected the handler
             // is only added back at the end when that path is reached.
             viewModel.PropertyChanged -= OnPropertyChanged;
-            if (e.StateChanged != DataGridViewElementStates.Selected)
+            // Mono reports the row's whole state here, so the Selected flag is looked for in it.
+            if ((e.StateChanged & DataGridViewElementStates.Selected) == 0)
                 return;
             int rowIndex = dataGridView.Rows.IndexOf(e.Row);
             // The grid's blank new-row line has an index equal to the collection count and has no

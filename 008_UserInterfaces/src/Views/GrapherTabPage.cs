@@ -30,6 +30,8 @@ namespace UserInterfaces.Views
             // Runs after the grids are bound. It indexes columns by position, so those columns
             // must already exist or the indexer throws.
             DefineColumnWidths();
+            // Mono makes the columns anew when a grid is bound again.
+            graphDisplayer.EdgeGrid.DataBindingComplete += (o, e) => DefineColumnWidths();
 
             // The settings argument is ignored; every change rereads the whole settings object
             // from the view model.

@@ -59,7 +59,20 @@ namespace UserInterfaces.Views
             };
         }
 
-        private void OnMessagesChanged(object sender, NotifyCollectionChangedEventArgs e) => RunOnWindowThread(ShowMessages);
+        private void OnMessagesChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (e.Action != NotifyCollectionChangedAction.Add)
+            {
+                RunOnWindowThread(ShowMessages);
+                return;
+            }
+            RunOnWindowThread(() =>
+            {
+                foreach (string message in e.NewItems)
+                    messageListBox.Items.Add(message);
+                messageListBox.TopIndex = messageListBox.Items.Count - 1;
+            });
+        }
 
         private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e) => RunOnWindowThread(ShowCommandStates);
 
