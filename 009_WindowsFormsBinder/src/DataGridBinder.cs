@@ -149,9 +149,6 @@ namespace WindowsFormsBinder
 
         private void OnRowStateChanged(object o, DataGridViewRowStateChangedEventArgs e)
         {
-            // Detached before any early return, so for row states other than Selected the handler
-            // is only added back at the end when that path is reached.
-            viewModel.PropertyChanged -= OnPropertyChanged;
             // Mono reports the row's whole state here, so the Selected flag is looked for in it.
             if ((e.StateChanged & DataGridViewElementStates.Selected) == 0)
                 return;
@@ -160,6 +157,7 @@ namespace WindowsFormsBinder
             // item behind it.
             if (rowIndex >= collection.Count)
                 return;
+            viewModel.PropertyChanged -= OnPropertyChanged;
             try
             {
                 PropertyInfo property = viewModel.GetType().GetProperty(selectedItemPropertyName);
@@ -217,9 +215,6 @@ namespace WindowsFormsBinder
 
         private void OnPropertyChanged(object o, PropertyChangedEventArgs e)
         {
-            // Row events are detached while selecting, but the early returns below leave them
-            // detached until a later call reaches the end.
-            dataGridView.RowStateChanged -= OnRowStateChanged;
             string propertyName = e.PropertyName;
             if (propertyName != selectedItemPropertyName)
                 return;
@@ -229,6 +224,8 @@ namespace WindowsFormsBinder
             int rowIndexToSelect = collection.IndexOf(objectSet);
             if (rowIndexToSelect == -1)
                 return;
+            // Row events are detached while selecting.
+            dataGridView.RowStateChanged -= OnRowStateChanged;
             // Cleared first so only the model's item is selected, which suits grids that allow
             // several selected rows.
             dataGridView.ClearSelection();
