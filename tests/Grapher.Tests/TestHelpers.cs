@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -75,13 +76,16 @@ namespace Grapher.Tests
             return factory;
         }
 
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> uiActions = new System.Collections.Concurrent.BlockingCollection<Action>();
+
         /// <summary>
-        /// Runs the action on a thread of its own, as the program's single-threaded UI.
+        /// Runs the action on the one UI thread that all tests share, as the program has one.
         /// </summary>
         public static void Run(Action action)
         {
             Exception failure = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            uiActions.Add(() =>
             {
                 try
                 {
@@ -91,12 +95,27 @@ namespace Grapher.Tests
                 {
                     failure = ex;
                 }
+                finally
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        form.Dispose();
+                    done.Set();
+                }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            done.Wait();
             if (failure != null)
                 throw new Exception(failure.Message, failure);
+        }
+
+        static Ui()
+        {
+            var thread = new Thread(() =>
+            {
+                foreach (Action action in uiActions.GetConsumingEnumerable())
+                    action();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
         }
 
         public static void PumpUntil(Func<bool> condition, int milliseconds = 20000)
