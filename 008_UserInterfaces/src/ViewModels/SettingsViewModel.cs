@@ -651,6 +651,7 @@ namespace UserInterfaces.ViewModels
                             // The reset happens in the manager; the event below reads the defaults
                             // back from it.
                             settingsManager.ResetDesignerSettingsData();
+                            LoadSavedSettings();
 
                             /*The selecting is reset to make the changes of the Designer settings visible to the user 
                               until he moves the pointer from the settings field that he has reset*/
@@ -690,7 +691,8 @@ namespace UserInterfaces.ViewModels
                                 return;
                             }
 
-                            settingsManager.ResetTestSettingsData();              
+                            settingsManager.ResetTestSettingsData();
+                            LoadSavedSettings();              
 
                             // Subscribers receive the test data read from the manager after the
                             // reset.
@@ -722,6 +724,7 @@ namespace UserInterfaces.ViewModels
                             }
 
                             settingsManager.ResetResultSettingsData();
+                            LoadSavedSettings();
 
                             // Subscribers receive the colour scale read from the manager after the
                             // reset.
