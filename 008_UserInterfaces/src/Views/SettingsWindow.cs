@@ -51,6 +51,7 @@ namespace UserInterfaces.Views
             table.Width = 360;
 
             graphDisplayer.IsResponsive = false;
+            graphDisplayer.IsResizer = true;
             graphDisplayer.HighlightMode = HighlightMode.HighlightIfSelected;
             graphDisplayer.HighlightionCheckBox.Checked = true;
             graphDisplayer.IsEdgeLinePartOfHighlightion = true;

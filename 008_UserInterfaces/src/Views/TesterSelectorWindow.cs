@@ -49,6 +49,8 @@ namespace UserInterfaces.Views
                 nameof(this.viewModel.ProblemSolverSelected), new GridColumnDisplayDefinitions(
                     new string[] {nameof(DTO.GraphProblemSolverDefinition.SolverName), "Solver to test"}));
             this.solverGrid.Columns[nameof(DTO.GraphProblemSolverDefinition.SolverName)].Width = 712;
+            // Mono makes the columns anew when the grid is bound again.
+            this.solverGrid.DataBindingComplete += (o, e) => this.solverGrid.Columns[nameof(DTO.GraphProblemSolverDefinition.SolverName)].Width = 712;
             this.okButton.Binds(this.viewModel, this.viewModel.SelectTesterCommand);
             this.okButton.Click += (o, e) => this.Close();
             this.cancelButton.Click += (o, e) => this.Close();
