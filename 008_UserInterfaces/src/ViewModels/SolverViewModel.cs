@@ -213,6 +213,8 @@ namespace UserInterfaces.ViewModels
                 IGraphSolver solver = solverFactory.CreateSolver(GraphSolverSelected.SolverInstanceType);
                 IProgressManagerViewModel progress = objectFactory.GetProgressManagerViewModel(userCommunicator);
                 bool isCancelled = false;
+                bool hasNoSolution = false;
+                string errorMessage = null;
 
                 solver.StartingProgressWithNumberOfPossibilities += n => progress.StartProgress(n, true);
                 solver.StartingNthSolutionPossibility += n => progress.DitplayNthStep(n);
@@ -233,9 +235,8 @@ namespace UserInterfaces.ViewModels
                 {
                     if (isCancelled)
                         return;
+                    hasNoSolution = true;
                     progress.StopDisplaying();
-                    userCommunicator.ShowMessage(Resources.NotFoundText,
-                        string.Format(Resources.NoSolutionFoundMessage, GraphProblemSelected.Name), false);
                 }, null);
 
                 IGraph graphToSolve = graph.GetClone();
@@ -249,13 +250,19 @@ namespace UserInterfaces.ViewModels
                     {
                         synchronizationContext.Post(s =>
                         {
+                            errorMessage = ex.Message;
                             progress.StopDisplaying();
-                            userCommunicator.ShowMessage(Resources.ErrorText, ex.Message, true);
                         }, null);
                     }
                 }) { IsBackground = true };
                 solverThread.Start();
                 windowManager.ShowProgressManagerWindow(progress);
+
+                // Told once the progress window is closed, so that no message stands over it.
+                if (hasNoSolution)
+                    userCommunicator.ShowMessage(Resources.NotFoundText, string.Format(Resources.NoSolutionFoundMessage, GraphProblemSelected.Name), false);
+                if (errorMessage != null)
+                    userCommunicator.ShowMessage(Resources.ErrorText, errorMessage, true);
             }), o => GraphSolverSelected != null));
         #endregion
 
