@@ -17,9 +17,6 @@ namespace Grapher.Tests
 {
     public class SolverWindowTests
     {
-        private static readonly string ExampleSolverDll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-            "..", "..", "..", "..", "..", "010_GrapherDevelopersLibrary", "example", "bin", "Debug", "net48", "ExampleSolver.dll"));
-
         /// <summary>
         /// Draws the edges in a new tab of the main view model and runs a Solvers menu item on it.
         /// Solver windows are shown without blocking; progress windows as the program shows them.
@@ -166,7 +163,7 @@ namespace Grapher.Tests
                 Assert.Single(communicator.Messages);
                 Assert.Single(viewModel.GraphSolvers);
 
-                communicator.FilePaths.Enqueue(ExampleSolverDll);
+                communicator.FilePaths.Enqueue(Ui.ExampleSolverDll);
                 viewModel.AddSolverCommand.Execute(null);
                 Assert.True(File.Exists(imported));
                 GraphSolverDefinition example = viewModel.GraphSolvers.Single(s => s.AssemblyName == "ExampleSolver.dll");

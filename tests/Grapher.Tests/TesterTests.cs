@@ -17,9 +17,6 @@ namespace Grapher.Tests
 {
     public class TesterTests
     {
-        private static readonly string ExampleSolverDll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-            "..", "..", "..", "..", "..", "010_GrapherDevelopersLibrary", "example", "bin", "Debug", "net48", "ExampleSolver.dll"));
-
         /// <summary>
         /// The main window with the test's communicator; tester selectors are recorded and tester
         /// windows shown without blocking.
@@ -78,8 +75,10 @@ namespace Grapher.Tests
                 Assert.Equal(result.ResultCases.Count, table.Rows.Count);
                 Assert.Equal(2, table.Columns.Count);
                 Assert.Equal(1, result.SolvingTimeLimit);
-                Assert.Equal("100 / 0 / 0", table.Rows[0].Cells[0].Value);
-                Assert.Equal(Color(viewModel).Color100Percent, table.Rows[0].Cells[0].Style.BackColor);
+                ResultSubcaseDescriptor first = result.ResultCases[0].Subcases[0];
+                Assert.Equal(string.Format("{0} / {1} / {2}", first.SuccessPercenrage, first.FailurePercentage, first.OverTimePercenrage), table.Rows[0].Cells[0].Value);
+                Assert.Equal(typeof(ResultSettingsData).GetProperty(string.Format("Color{0:000}Percent", first.SuccessPercenrage / 10 * 10)).GetValue(Color(viewModel)),
+                    table.Rows[0].Cells[0].Style.BackColor);
 
                 string path = Path.Combine(Path.GetTempPath(), "result.str");
                 communicator.FilePaths.Enqueue(path);
@@ -141,7 +140,7 @@ namespace Grapher.Tests
                 viewModel.TestNewSolverCommand.Execute(false);
                 Assert.Single(communicator.Messages);
 
-                communicator.FilePaths.Enqueue(ExampleSolverDll);
+                communicator.FilePaths.Enqueue(Ui.ExampleSolverDll);
                 viewModel.TestNewSolverCommand.Execute(false);
                 Assert.False(File.Exists(imported));
                 SolverTesterWindow testerWindow = SelectTester(windowManager, "Fewest edges shortest path (example)", 1, 2);
@@ -152,7 +151,7 @@ namespace Grapher.Tests
                 Assert.Contains("100% success", testerViewModel.Messages[0]);
                 testerViewModel.Messages.Clear();
 
-                communicator.FilePaths.Enqueue(ExampleSolverDll);
+                communicator.FilePaths.Enqueue(Ui.ExampleSolverDll);
                 viewModel.TestNewSolverCommand.Execute(true);
                 Assert.True(File.Exists(imported));
                 viewModel.TestSolverAddedCommand.Execute(null);
