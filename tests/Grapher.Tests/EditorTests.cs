@@ -165,7 +165,10 @@ namespace Grapher.Tests
                 opened.AddVertexCommand.Execute(new[] { 5, 5 });
                 Assert.Equal("Vc", opened.Vertices.Last().Name);
 
-                viewModel.AddGrapherTabPageViewModelCommand.Execute(null);
+                // A double click beside the tabs opens a new one.
+                TabControl tabs = Ui.Field<TabControl>(window, "graphTabs");
+                typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 2, tabs.Width - 5, 5, 0) });
                 Assert.Equal(3, viewModel.GrapherTabPageViewModels.Count);
                 viewModel.CloseTabCommand.Execute(null);
                 Assert.Empty(communicator.Questions);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Tools;
 using UserInterfaces.Abstractions;
@@ -87,6 +88,12 @@ namespace UserInterfaces.Views
 			// only accepts TabPage children.
 			graphTabs.ControlAdded += (o, e) => graphTabs.SelectedTab = (TabPage) e.Control;
 			emptyArea.DoubleClick += (o, e) => viewModel.AddGrapherTabPageViewModelCommand.Execute(null);
+			// Windows lets a click beside the tabs through to the empty area; Mono gives it to the tab control.
+			graphTabs.MouseDoubleClick += (o, e) =>
+			{
+				if (!Enumerable.Range(0, graphTabs.TabCount).Any(i => graphTabs.GetTabRect(i).Contains(e.Location)))
+					viewModel.AddGrapherTabPageViewModelCommand.Execute(null);
+			};
 		}
 
 		private void SetCloseEvent()
