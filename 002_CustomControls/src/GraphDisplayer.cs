@@ -440,11 +440,14 @@ namespace CustomControls
             vertexGrid.SelectionChanged += OnVertexGridSelectionChanged;
             vertexGrid.RowsAdded += (o, e) => { canvas.Invalidate(); SetLabel(true); };
             vertexGrid.RowsRemoved += (o, e) => { canvas.Invalidate(); SetLabel(true); };
+            // Mono raises no RowsAdded when a grid is bound anew.
+            vertexGrid.DataBindingComplete += (o, e) => SetLabel(true);
 
             edgeGrid.CellValueChanged += (o, e) => canvas.Invalidate();
             edgeGrid.SelectionChanged += OnEdgeGridSelectionChanged;
             edgeGrid.RowsAdded += (o, e) => { canvas.Invalidate(); SetLabel(false); };
             edgeGrid.RowsRemoved += (o, e) => { canvas.Invalidate(); SetLabel(false); };
+            edgeGrid.DataBindingComplete += (o, e) => SetLabel(false);
 
             canvas.Paint += OnPaint;
             canvas.SizeChanged += Canvas_SizeChanged;

@@ -61,9 +61,17 @@ namespace WindowsFormsBinder
         /// </summary>
         private void OnCollectionChanged(object o, NotifyCollectionChangedEventArgs e)
         {
-            // Detached during the rebuild so refilling cells is not written back to the items.
+            // Detached during the rebuild so refilling cells is not written back to the items, nor
+            // the row that the new binding selects to the model.
             dataGridView.CellValueChanged -= OnCellValueChanged;
+            dataGridView.RowStateChanged -= OnRowStateChanged;
             PopulateGrid();
+            if (selectedItemPropertyName != null)
+            {
+                dataGridView.RowStateChanged += OnRowStateChanged;
+                // The grid shows the model's selection again, which may be the same item as before.
+                OnPropertyChanged(viewModel, new PropertyChangedEventArgs(selectedItemPropertyName));
+            }
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
                 // Only the first added item is selected, whatever position it was added at.
@@ -145,6 +153,14 @@ namespace WindowsFormsBinder
         private void SignUpForDataGridEvent()
         {
             dataGridView.RowStateChanged += OnRowStateChanged;
+            // A binding selects the row at the binding's position, so that position is set to the
+            // model's selected item first.
+            dataGridView.DataBindingComplete += (o, e) =>
+            {
+                int rowIndex = collection.IndexOf((T)viewModel.GetType().GetProperty(selectedItemPropertyName).GetValue(viewModel));
+                if (rowIndex != -1)
+                    dataGridView.BindingContext[dataGridView.DataSource].Position = rowIndex;
+            };
         }
 
         private void OnRowStateChanged(object o, DataGridViewRowStateChangedEventArgs e)

@@ -50,6 +50,11 @@ namespace WindowsFormsBinder
                         tabControl.Controls.Remove(tabPageRemove);
                         tabPageRemove.Visible = false;
                         tabPageRemove = null;
+                        // Mono neither shows the page that takes the removed one's index nor
+                        // raises SelectedIndexChanged for it, so that index is selected anew.
+                        int selectedIndex = tabControl.SelectedIndex;
+                        tabControl.SelectedIndex = -1;
+                        tabControl.SelectedIndex = selectedIndex;
                         break;
                     default:
                         break;

@@ -34,15 +34,21 @@ namespace Grapher.Tests
         [Fact]
         public void StartShowsTheVersionOneUntitledTabAndEnablesTestsOnceSatuIsKnown()
         {
-            WithMainWindow(new TestUserCommunicator(), (window, viewModel) =>
+            Ui.Run(() =>
             {
+                var viewModel = new GrapherMainViewModel(Ui.Factory(new TestUserCommunicator()));
+                // A value measured before the window is shown enables the tests too.
+                Ui.PumpUntil(() => !double.IsNaN(viewModel.Satu));
+                var window = new GrapherMainWindow(viewModel);
+                window.Show();
                 var testItem = Ui.Field<ToolStripMenuItem>(window, "testSolverIncludedInLibraryToolStripMenuItem");
-                Ui.PumpUntil(() => testItem.Enabled);
+                Ui.PumpUntil(() => testItem.Enabled, 500);
 
                 Assert.Equal("Grapher - v" + VersionManager.GetCurrentVersion(), window.Text);
                 Assert.NotEqual("", VersionManager.GetCurrentVersion());
                 TabControl tabs = Ui.Field<TabControl>(window, "graphTabs");
                 Assert.Equal(new[] { "Untitled" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                window.Dispose();
             });
         }
 
@@ -65,6 +71,8 @@ namespace Grapher.Tests
                 Assert.Equal(("Ea", "Va", "Vb"), (tab.Edges.Single().Name, tab.Edges[0].Start, tab.Edges[0].End));
                 Assert.Contains(communicator.Messages, m => m.Contains("Vz"));
                 Assert.Equal((2, 1), (displayer.VertexGrid.Rows.Count, displayer.EdgeGrid.Rows.Count));
+                Assert.Equal(("Vertices (2)", "Edges (1)"), (Ui.Field<Label>(displayer, "vertexLabel").Text, Ui.Field<Label>(displayer, "edgeLabel").Text));
+                Assert.Equal(120, displayer.VertexGrid.Columns[2].Width);
                 Assert.Equal("* Untitled", tab.GraphName);
 
                 displayer.VertexHit("Va");
@@ -86,6 +94,7 @@ namespace Grapher.Tests
             var communicator = new TestUserCommunicator();
             WithMainWindow(communicator, (window, viewModel) =>
             {
+                GraphDisplayer displayer = Ui.Find<GraphDisplayer>(Ui.Field<TabControl>(window, "graphTabs").TabPages[0]);
                 IGrapherTabPageViewModel tab = viewModel.GrapherTabPageViewModelSelected;
                 tab.AddVertexCommand.Execute(new[] { 10, 10 });
                 tab.AddVertexCommand.Execute(new[] { 50, 50 });
@@ -97,10 +106,12 @@ namespace Grapher.Tests
                 viewModel.EditEdgeWeightCommand.Execute(null);
                 viewModel.ChangeEdgeDirectionCommand.Execute(null);
                 Assert.Equal((7, "Vb", "Va"), (tab.Edges.Single().Weight, tab.Edges[0].Start, tab.Edges[0].End));
+                Assert.True(displayer.EdgeGrid.Rows[0].Selected);
 
                 tab.SelectVertexCommand.Execute("Vc");
                 viewModel.MoveVertexToCollectionStartCommand.Execute(null);
                 Assert.Equal("Vc Va Vb", string.Join(" ", tab.Vertices.Select(v => v.Name)));
+                Assert.True(displayer.VertexGrid.Rows[0].Selected);
                 viewModel.MoveVertexCloserToCollectionEndCommand.Execute(null);
                 Assert.Equal("Va Vc Vb", string.Join(" ", tab.Vertices.Select(v => v.Name)));
                 viewModel.MoveVertexToCollectionEndCommand.Execute(null);
@@ -177,6 +188,11 @@ namespace Grapher.Tests
                 communicator.Verifications.Enqueue(false);
                 viewModel.CloseTabCommand.Execute(null);
                 Assert.Equal(2, viewModel.GrapherTabPageViewModels.Count);
+                // The tab that takes the closed one's place is shown and acted on.
+                viewModel.GrapherTabPageViewModelSelected = tab;
+                viewModel.CloseTabCommand.Execute(null);
+                Assert.Same(opened, viewModel.GrapherTabPageViewModelSelected);
+                Assert.True(tabs.SelectedTab.Visible);
 
                 communicator.Verifications.Enqueue(false);
                 window.Close();

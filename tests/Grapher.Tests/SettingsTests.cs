@@ -44,6 +44,7 @@ namespace Grapher.Tests
 
                 viewModel.SettingsCommand.Execute(null);
                 SettingsWindow settingsWindow = Application.OpenForms.OfType<SettingsWindow>().Single();
+                Assert.Equal("VC", Ui.Find<GraphDisplayer>(settingsWindow).VertexGrid.SelectedRows[0].Cells["Name"].Value);
                 TabControl groups = Ui.Find<TabControl>(settingsWindow);
                 Button vertexBorderButton = groups.TabPages[0].Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<Button>().First();
                 Assert.Equal(Color.Red.ToArgb(), vertexBorderButton.BackColor.ToArgb());

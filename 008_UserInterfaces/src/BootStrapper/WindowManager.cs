@@ -5,7 +5,7 @@ using UserInterfaces.Views;
 namespace UserInterfaces.BootStrapper
 {
     /// <summary>
-    /// Every window is created anew and shown modally. Only the tester selector and solver tester
+    /// Every window is created anew, shown modally and disposed once closed. Only the tester selector and solver tester
     /// are kept, so they can be closed from elsewhere.
     /// </summary>
     public class WindowManager : IWindowManager
@@ -16,27 +16,35 @@ namespace UserInterfaces.BootStrapper
         #region methods
         public void ShowProgressManagerWindow(IProgressManagerViewModel viewModel)
         {
-            var window = new ProgressManagerWindow(viewModel);
-            window.ShowDialog();
+            using (var window = new ProgressManagerWindow(viewModel))
+            {
+                window.ShowDialog();
+            }
         }
 
         public void ShowSolverWindow(ISolverViewModel viewModel)
         {
-            var window = new SolverWindow(viewModel);
-            window.ShowDialog();
+            using (var window = new SolverWindow(viewModel))
+            {
+                window.ShowDialog();
+            }
         }
 
         public void ShowTesterSelectorWindow(ITesterSelectorViewModel viewModel)
         {
             // Kept in a field so CloseTesterSelectorWindow can reach this window while it is open.
-            testerSelectorWindow = new TesterSelectorWindow(viewModel);
-            testerSelectorWindow.ShowDialog();
+            using (testerSelectorWindow = new TesterSelectorWindow(viewModel))
+            {
+                testerSelectorWindow.ShowDialog();
+            }
         }
 
         public void ShowSolverTesterWindow(ISolverTesterViewModel viewModel)
         {
-            solverTesterWindow = new SolverTesterWindow(viewModel);
-            solverTesterWindow.ShowDialog();
+            using (solverTesterWindow = new SolverTesterWindow(viewModel))
+            {
+                solverTesterWindow.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -55,14 +63,18 @@ namespace UserInterfaces.BootStrapper
 
         public void ShowSettingsWindow(ISettingsViewModel viewModel)
         {
-            var window = new SettingsWindow(viewModel);
-            window.ShowDialog();
+            using (var window = new SettingsWindow(viewModel))
+            {
+                window.ShowDialog();
+            }
         }
 
         public void ShowHelpWindow(IHelpViewModel viewModel)
         {
-            var window = new HelpWindow(viewModel);
-            window.ShowDialog();
+            using (var window = new HelpWindow(viewModel))
+            {
+                window.ShowDialog();
+            }
         }
         #endregion
     }

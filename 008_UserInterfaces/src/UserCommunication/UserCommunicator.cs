@@ -29,8 +29,10 @@ namespace UserInterfaces.UserCommunication
             IInputReaderViewModel<int> viewModel = objectFactory.GetIntegerInputReaderViewModel(title, message, defaultValue);
             int valueToReturn = defaultValue;
             viewModel.ValueSet += i => valueToReturn = i;
-            InputReaderWindow<int> window = new InputReaderWindow<int>(viewModel);
-            window.ShowDialog();
+            using (InputReaderWindow<int> window = new InputReaderWindow<int>(viewModel))
+            {
+                window.ShowDialog();
+            }
             return valueToReturn;
         }
 
@@ -48,11 +50,13 @@ namespace UserInterfaces.UserCommunication
         /// </summary>
         public string GetFilePathForOpening(string filter = null)
         {
-            var fileDialog = new OpenFileDialog();
-            fileDialog.Filter = filter;
-            if (fileDialog.ShowDialog() == DialogResult.OK)
+            using (var fileDialog = new OpenFileDialog())
             {
-                return fileDialog.FileName;
+                fileDialog.Filter = filter;
+                if (fileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    return fileDialog.FileName;
+                }
             }
             return null;
         }
@@ -62,11 +66,13 @@ namespace UserInterfaces.UserCommunication
         /// </summary>
         public string GetFilePathForSaving(string filter = null)
         {
-            var fileDialog = new SaveFileDialog();
-            fileDialog.Filter = filter;
-            if (fileDialog.ShowDialog() == DialogResult.OK)
+            using (var fileDialog = new SaveFileDialog())
             {
-                return fileDialog.FileName;
+                fileDialog.Filter = filter;
+                if (fileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    return fileDialog.FileName;
+                }
             }
             return null;
         }

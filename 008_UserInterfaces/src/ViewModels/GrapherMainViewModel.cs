@@ -22,6 +22,10 @@ namespace UserInterfaces.ViewModels
         /// Forwards every value the measurer reports. It is subscribed in ComputeSatu.
         /// </summary>
         public event Action<double> SatuChanged;
+        /// <summary>
+        /// The value measured so far; NaN until SatuChanged has been raised.
+        /// </summary>
+        public double Satu => objectFactory.GetSatuMeasurer().Satu;
         private readonly IObjectFactory objectFactory;
         private readonly IWindowManager windowManager;
         private readonly UserCommunication.IUserCommunicator userCommunicator;
@@ -638,7 +642,7 @@ namespace UserInterfaces.ViewModels
             // SatuChanged can therefore be raised from that thread rather than the UI thread.
             Thread satuThread = new Thread(satuMeasurer.MeasureSatu);
             // The forwarding handler is attached before Start, so no change raised by the measurer
-            // is lost.
+            // is lost; a subscriber that comes later reads Satu.
             satuMeasurer.SatuChanged += i => SatuChanged?.Invoke(i);
             satuThread.Start();
         }

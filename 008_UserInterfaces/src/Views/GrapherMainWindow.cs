@@ -109,6 +109,8 @@ namespace UserInterfaces.Views
 			// The NaN default keeps all test-related items disabled until a SATU value arrives.
 			SetMenuEnabilityDependingOnSatu(); // sets all related to test items to false initially
 			viewModel.SatuChanged += d => SetMenuEnabilityDependingOnSatu(d);
+			// A value measured before the window was shown was reported to no one.
+			SetMenuEnabilityDependingOnSatu(viewModel.Satu);
 			viewModel.PropertyChanged += (o, e) =>
 			{
 				// Only a change of the selected tab updates the menus. Other property changes are

@@ -31,6 +31,7 @@ namespace UserInterfaces.Views
             // must already exist or the indexer throws.
             DefineColumnWidths();
             // Mono makes the columns anew when a grid is bound again.
+            graphDisplayer.VertexGrid.DataBindingComplete += (o, e) => DefineColumnWidths();
             graphDisplayer.EdgeGrid.DataBindingComplete += (o, e) => DefineColumnWidths();
 
             // The settings argument is ignored; every change rereads the whole settings object
