@@ -31,12 +31,12 @@ namespace Tools
             return types.Where(t => t.IsClass && !t.IsAbstract && type.IsAssignableFrom(t)).ToList();
         }
 
-        public IEnumerable<Type> GetLibraryClasses(Type type)
+        public IEnumerable<Type> GetLibraryClasses(Type type, IEnumerable<string> deletedFileNames)
         {
             var dllPaths = new List<string> { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, BuiltInSolversFileName) };
             if (Directory.Exists(ImportedFolderPath))
             {
-                dllPaths.AddRange(Directory.GetFiles(ImportedFolderPath, "*.dll").OrderBy(p => p));
+                dllPaths.AddRange(Directory.GetFiles(ImportedFolderPath, "*.dll").Where(p => !deletedFileNames.Contains(Path.GetFileName(p))).OrderBy(p => p));
             }
             return dllPaths.SelectMany(p => GetImplementingClasses(type, p)).Distinct().ToList();
         }

@@ -120,6 +120,9 @@ namespace SolverTesters
             {
                 double saturation = numberOfSubcases == 1 ? 0 : (double)i / (numberOfSubcases - 1);
                 ResultSubcaseDescriptor subcase = RunSubcase(graphGenerator, baseMetric, saturation);
+                // A stopped subcase did not finish.
+                if (isStopped)
+                    break;
                 subcases.Add(subcase);
                 MessageGenerated?.Invoke(string.Format("Subcase with base metric {0} and saturation {1:0.##} finished: {2}% success, {3}% failure, {4}% over time.",
                     baseMetric, saturation, subcase.SuccessPercenrage, subcase.FailurePercentage, subcase.OverTimePercenrage));

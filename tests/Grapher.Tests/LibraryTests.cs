@@ -92,6 +92,17 @@ namespace Grapher.Tests
             Assert.Null(result);
         }
 
+        [Theory]
+        [InlineData(typeof(DefaultEulerianPathSolver), "B>A", "B>C")]
+        [InlineData(typeof(DefaultEulerianCycleSolver), "A>B", "C>B", "C>D", "A>D")]
+        public void UndirectedEulerianSolversCrossEdgesEitherWay(Type solverInstanceType, params string[] edges)
+        {
+            var (result, noSolution) = Solve(solverInstanceType, MakeGraph(edges));
+
+            Assert.False(noSolution);
+            Assert.Equal(edges.Length, result.Edges.Count(e => e.IsMarked));
+        }
+
         [Fact]
         public void HamiltonianPathSolverSearchesPastTheQuickChecks()
         {

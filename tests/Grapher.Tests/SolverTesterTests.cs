@@ -54,22 +54,39 @@ namespace Grapher.Tests
             Assert.Contains("not accepted", messages.Last());
         }
 
-        [Fact]
-        public void StopTestEndsARunWithoutAResult()
+        /// <summary>
+        /// Generates the program's graphs and stops the tester while it makes the second one.
+        /// </summary>
+        private class StoppingGeneratorFactory : IGraphGeneratorFactory, IGraphGenerator
         {
-            SolverTester tester = MakeTester(typeof(DijkstraSortestPathSolver), typeof(IShortestPathSolver), new TestSettingsData(3, 10, 5, 11));
+            public SolverTester Tester;
+            private int graphs;
+
+            public IGraphGenerator GetGraphGenerator(Type solverType) => this;
+
+            public GrapherDevelopersLibrary.GraphItems.IGraph Generate(int baseData, double saturation)
+            {
+                if (++graphs == 2)
+                    Tester.StopTest();
+                return new GraphGeneratorFactory().GetGraphGenerator(typeof(IShortestPathSolver)).Generate(baseData, saturation);
+            }
+        }
+
+        [Fact]
+        public void StopTestEndsARunWithoutAResultOrAFinishedSubcase()
+        {
+            var generators = new StoppingGeneratorFactory();
+            var tester = new SolverTester(typeof(DijkstraSortestPathSolver), typeof(IShortestPathSolver), new SolverFactory(), generators, new TimerFactory(), new TestSettingsData(3, 10, 5, 11));
+            generators.Tester = tester;
             bool resultReady = false;
-            var firstMessage = new ManualResetEventSlim();
+            var messages = new List<string>();
             tester.ResultReady += r => resultReady = true;
-            tester.MessageGenerated += m => firstMessage.Set();
-            var testerThread = new Thread(tester.StartTest);
+            tester.MessageGenerated += messages.Add;
 
-            testerThread.Start();
-            Assert.True(firstMessage.Wait(30000));
-            tester.StopTest();
+            tester.StartTest();
 
-            Assert.True(testerThread.Join(10000));
             Assert.False(resultReady);
+            Assert.Empty(messages);
         }
 
         [Fact]

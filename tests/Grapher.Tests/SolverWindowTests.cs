@@ -177,6 +177,17 @@ namespace Grapher.Tests
                 Assert.True(example.IsDirty);
                 Assert.DoesNotContain(example, viewModel.GraphSolvers);
 
+                // It stays out of this session's lists, and added again it is kept.
+                ISolverViewModel again = ViewModelOf(OpenSolverWindow(communicator, SolverVariant.ShortestPath, "A>B"));
+                Assert.Single(again.GraphSolvers);
+                communicator.FilePaths.Enqueue(Ui.ExampleSolverDll);
+                again.AddSolverCommand.Execute(null);
+                new GrapherMainViewModel(Ui.Factory(communicator));
+                Assert.True(File.Exists(imported));
+
+                again.GraphSolverSelected = again.GraphSolvers.Single(s => s.AssemblyName == "ExampleSolver.dll");
+                communicator.Verifications.Enqueue(true);
+                again.DeleteSolverCommand.Execute(null);
                 new GrapherMainViewModel(Ui.Factory(communicator));
                 Assert.False(File.Exists(imported));
             });

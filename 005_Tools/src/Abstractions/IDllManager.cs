@@ -11,9 +11,9 @@ namespace Tools.Abstractions
         IEnumerable<Type> GetImplementingClasses(Type type, string dllPath);
         /// <summary>
         /// The solver library: the classes implementing the type in the built-in solvers and in
-        /// every imported DLL.
+        /// every imported DLL but the deleted ones.
         /// </summary>
-        IEnumerable<Type> GetLibraryClasses(Type type);
+        IEnumerable<Type> GetLibraryClasses(Type type, IEnumerable<string> deletedFileNames);
         void CopyDllToImportedFolder(string dllPath);
         void DeleteDll(string fileName);
     }

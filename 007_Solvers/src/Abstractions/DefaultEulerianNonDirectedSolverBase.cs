@@ -12,11 +12,16 @@ namespace Solvers.Abstractions
             this.isCycle = isCycle;
         }
 
+        /// <summary>
+        /// The first edge is tried from both of its ends; an empty permutation would throw.
+        /// </summary>
         protected override bool AreEdgesLinkedInCurrentPermutation(List<IEdge> edgePermutation)
+            => AreEdgesLinkedFrom(edgePermutation[0].StartVertex, edgePermutation)
+               || AreEdgesLinkedFrom(edgePermutation[0].EndVertex, edgePermutation);
+
+        private bool AreEdgesLinkedFrom(IVertex firstVertex, List<IEdge> edgePermutation)
         {
-            // The walk starts at the first edge's start vertex, so the first edge is always taken
-            // forward; an empty permutation would throw.
-            IVertex lastLinkedVertex = edgePermutation[0].StartVertex;
+            IVertex lastLinkedVertex = firstVertex;
             for (int i = 0; i < edgePermutation.Count; i++)
             {
                 IEdge actEdge = edgePermutation[i];
@@ -35,8 +40,8 @@ namespace Solvers.Abstractions
             {
                 return true;
             }
-            // A cycle needs the last edge's end vertex to equal the first edge's start vertex.
-            return edgePermutation.Last().EndVertex == edgePermutation[0].StartVertex;
+            // A cycle needs the walk to end at the vertex it started from.
+            return lastLinkedVertex == firstVertex;
         }
     }
 }

@@ -55,6 +55,8 @@ namespace UserInterfaces.Abstractions
 
         // Files:
         void MarkAssemblyForDelete(string fileName);
+        void UnmarkAssemblyForDelete(string fileName);
+        string[] GetAssembliesMarkedForDelete();
 
         // Deleting:
         string[] ClearAssembliesMarkedForDelete();

@@ -1,6 +1,7 @@
 using DTO;
 using System;
 using System.Drawing;
+using System.Linq;
 using UserInterfaces.Abstractions;
 using UserInterfaces.Properties;
 
@@ -341,6 +342,20 @@ namespace UserInterfaces.Utilities
             Settings.Default.AssembliesToDelete = toDelete;
             Settings.Default.Save();           
         }
+
+        /// <summary>
+        /// Takes the name off the list, so that a solver added again is not deleted.
+        /// </summary>
+        public void UnmarkAssemblyForDelete(string fileName)
+        {
+            Settings.Default.AssembliesToDelete = string.Join(";", GetAssembliesMarkedForDelete().Where(a => a != fileName));
+            Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// The stored list, left as it is; an empty list gives a single empty string.
+        /// </summary>
+        public string[] GetAssembliesMarkedForDelete() => Settings.Default.AssembliesToDelete.Split(';');
 
         /// <summary>
         /// Empties the stored list and saves it before returning. The names are gone from settings

@@ -425,6 +425,7 @@ namespace UserInterfaces.ViewModels
                                 if (copyDll)
                                 {
                                     dllManager.CopyDllToImportedFolder(dllPath);
+                                    settingsManager.UnmarkAssemblyForDelete(System.IO.Path.GetFileName(dllPath));
                                 }
                                 ITesterSelectorViewModel newViewModel = objectFactory.GetTesterSelectorViewModel(solverClasses);
                                 newViewModel.TesterAttributesSelected += delegate (DTO.GraphProblemSolverDefinition d, TestSettingsData s)

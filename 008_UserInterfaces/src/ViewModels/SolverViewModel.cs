@@ -184,6 +184,7 @@ namespace UserInterfaces.ViewModels
                     return;
                 }
                 dllManager.CopyDllToImportedFolder(dllPath);
+                objectFactory.GetSettingsManager().UnmarkAssemblyForDelete(System.IO.Path.GetFileName(dllPath));
                 FillGraphSolvers();
             })));
 
@@ -270,7 +271,7 @@ namespace UserInterfaces.ViewModels
         {
             var solverDefinitionFactory = SolverDefinitionFactory.GetInstance(solverFactory);
             GraphSolvers.Clear();
-            foreach (Type solverInstanceType in dllManager.GetLibraryClasses(GraphProblemSelected.SolverType))
+            foreach (Type solverInstanceType in dllManager.GetLibraryClasses(GraphProblemSelected.SolverType, objectFactory.GetSettingsManager().GetAssembliesMarkedForDelete()))
             {
                 // An imported solver carries the file name of its DLL.
                 string assemblyName = solverInstanceType.Assembly == typeof(SolverFactory).Assembly

@@ -30,7 +30,7 @@ namespace UserInterfaces.ViewModels
         /// Offers every solver of the library.
         /// </summary>
         public TesterSelectorViewModel(IObjectFactory objectFactory, ISolverFactory solverFactory)
-            : this(objectFactory, solverFactory, objectFactory.GetDllManager().GetLibraryClasses(typeof(IGraphSolver)))
+            : this(objectFactory, solverFactory, objectFactory.GetDllManager().GetLibraryClasses(typeof(IGraphSolver), objectFactory.GetSettingsManager().GetAssembliesMarkedForDelete()))
         {
         }
 
