@@ -87,6 +87,31 @@ namespace Grapher.Tests
             });
         }
 
+        [Fact]
+        public void SettingsBoxesHandOnOnlyValuesThatCanBeDrawnAndTested()
+        {
+            var communicator = new TestUserCommunicator();
+            Ui.Run(() =>
+            {
+                var viewModel = new SettingsViewModel(Ui.Factory(communicator));
+                var window = new SettingsWindow(viewModel);
+                window.Show();
+                TabControl groups = Ui.Find<TabControl>(window);
+                TextBox[] designerBoxes = groups.TabPages[0].Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
+
+                designerBoxes[0].Text = "";
+                designerBoxes[3].Text = "abc";
+                TextBox percentage = Ui.Find<TextBox>(groups.TabPages[1].Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<FlowLayoutPanel>().First());
+                percentage.Text = "150";
+
+                Assert.Equal((2, 1, 100), ((int)ReloadedSetting("MarkerSize"), (int)ReloadedSetting("SelfEdgeDiameter"), (int)ReloadedSetting("AcceptancePercentage")));
+                communicator.Verifications.Enqueue(true);
+                communicator.Verifications.Enqueue(true);
+                viewModel.ResetDesignerSettingsCommand.Execute(null);
+                viewModel.ResetTestSettingsCommand.Execute(null);
+            });
+        }
+
         [Theory]
         [InlineData("HowSolverTestingWorks")]
         [InlineData("WhatIsBaseMetricAndSaturation")]

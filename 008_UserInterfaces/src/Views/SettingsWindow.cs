@@ -1,5 +1,7 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CustomControls;
 using DTO;
@@ -41,11 +43,12 @@ namespace UserInterfaces.Views
             AddColorButton(table, "Vertex label", nameof(viewModel.VertexLabelColor));
             AddColorButton(table, "Edge", nameof(viewModel.EdgeColor));
             AddColorButton(table, "Highlighted edge", nameof(viewModel.EdgeHighlightedColor));
-            AddNumberBox(table, "Marker size", nameof(viewModel.MarkerSize));
-            AddNumberBox(table, "Edge line width", nameof(viewModel.EdgeLineWidth));
-            AddNumberBox(table, "Highlighted edge line width", nameof(viewModel.EdgeHighlightedLineWidth));
-            AddNumberBox(table, "Self edge diameter", nameof(viewModel.SelfEdgeDiameter));
-            AddNumberBox(table, "Line hit tolerance", nameof(viewModel.LineHitTolerance));
+            // The vertex label's font is half the marker size, and a font needs a size of one.
+            AddNumberBox(table, "Marker size", nameof(viewModel.MarkerSize), 2);
+            AddNumberBox(table, "Edge line width", nameof(viewModel.EdgeLineWidth), 1);
+            AddNumberBox(table, "Highlighted edge line width", nameof(viewModel.EdgeHighlightedLineWidth), 1);
+            AddNumberBox(table, "Self edge diameter", nameof(viewModel.SelfEdgeDiameter), 1);
+            AddNumberBox(table, "Line hit tolerance", nameof(viewModel.LineHitTolerance), 1);
             AddResetButton(table, viewModel.ResetDesignerSettingsCommand);
             table.Dock = DockStyle.Left;
             table.Width = 360;
@@ -72,10 +75,11 @@ namespace UserInterfaces.Views
         private TabPage CreateTestPage()
         {
             TableLayoutPanel table = CreateTable();
-            AddNumberBox(table, "Solving time limit (SATU)", nameof(viewModel.SolvingTimeLimit));
-            AddNumberBox(table, "Acceptance percentage", nameof(viewModel.AcceptancePercentage));
-            AddNumberBox(table, "Number of tests per subcase", nameof(viewModel.NumberOfTestsPerSubcase));
-            AddNumberBox(table, "Number of subcases per test case", nameof(viewModel.NumberOfSubcasesPerTestCase));
+            // The values that the tester selector's time limit box and sliders take.
+            AddNumberBox(table, "Solving time limit (SATU)", nameof(viewModel.SolvingTimeLimit), 1);
+            AddSlider(table, "Acceptance percentage", nameof(viewModel.AcceptancePercentage), Enumerable.Range(10, 91).ToArray());
+            AddSlider(table, "Number of tests per subcase", nameof(viewModel.NumberOfTestsPerSubcase), Enumerable.Range(1, 20).ToArray());
+            AddSlider(table, "Number of subcases per test case", nameof(viewModel.NumberOfSubcasesPerTestCase), new[] { 2, 3, 6, 11 });
             AddResetButton(table, viewModel.ResetTestSettingsCommand);
             var page = new TabPage(Properties.Resources.TestText);
             page.Controls.Add(table);
@@ -144,11 +148,46 @@ namespace UserInterfaces.Views
             AddRow(table, caption, button);
         }
 
-        private void AddNumberBox(TableLayoutPanel table, string caption, string propertyName)
+        /// <summary>
+        /// As the tester selector's time limit box, text that is no number from the minimum up is
+        /// replaced by the minimum before it reaches the view model.
+        /// </summary>
+        private void AddNumberBox(TableLayoutPanel table, string caption, string propertyName, int minimum)
         {
             var textBox = new TextBox { Width = 80 };
+            textBox.TextChanged += (o, e) =>
+            {
+                if (!int.TryParse(textBox.Text, out int number) || number < minimum)
+                {
+                    textBox.Text = minimum.ToString();
+                    textBox.SelectionStart = textBox.Text.Length;
+                }
+            };
             textBox.Binds(nameof(textBox.Text), viewModel, propertyName, BindingWay.TwoWay, new IntStringConverter());
             AddRow(table, caption, textBox);
+        }
+
+        /// <summary>
+        /// As in the tester selector, a slider sets the number box; its positions stand for the
+        /// values, and a value between them is moved down to one of them (below all, to the first).
+        /// </summary>
+        private void AddSlider(TableLayoutPanel table, string caption, string propertyName, int[] values)
+        {
+            var textBox = new TextBox { Width = 80, ReadOnly = true };
+            var slider = new TrackBar { Maximum = values.Length - 1, Width = 240 };
+            slider.ValueChanged += (o, e) => textBox.Text = values[slider.Value].ToString();
+            textBox.TextChanged += (o, e) =>
+            {
+                int.TryParse(textBox.Text, out int number);
+                slider.Value = Math.Max(0, Array.FindLastIndex(values, v => v <= number));
+                if (textBox.Text != values[slider.Value].ToString())
+                    textBox.Text = values[slider.Value].ToString();
+            };
+            textBox.Binds(nameof(textBox.Text), viewModel, propertyName, BindingWay.TwoWay, new IntStringConverter());
+            var pair = new FlowLayoutPanel { AutoSize = true };
+            pair.Controls.Add(textBox);
+            pair.Controls.Add(slider);
+            AddRow(table, caption, pair);
         }
 
         private void AddResetButton(TableLayoutPanel table, System.Windows.Input.ICommand command)
