@@ -67,12 +67,13 @@ namespace WindowsFormsBinder
             dataGridView.RowStateChanged -= OnRowStateChanged;
             PopulateGrid();
             if (selectedItemPropertyName != null)
-            {
                 dataGridView.RowStateChanged += OnRowStateChanged;
+            if (e.Action != NotifyCollectionChangedAction.Add && selectedItemPropertyName != null)
+            {
                 // The grid shows the model's selection again, which may be the same item as before.
                 OnPropertyChanged(viewModel, new PropertyChangedEventArgs(selectedItemPropertyName));
             }
-            if (e.Action == NotifyCollectionChangedAction.Add)
+            else if (e.Action == NotifyCollectionChangedAction.Add)
             {
                 // Only the first added item is selected, whatever position it was added at.
                 int indexOfTbSelected = collection.IndexOf((T)e.NewItems[0]);
@@ -238,14 +239,13 @@ namespace WindowsFormsBinder
             // view model.
             T objectSet = (T)o.GetType().GetProperty(propertyName).GetValue(o);
             int rowIndexToSelect = collection.IndexOf(objectSet);
-            if (rowIndexToSelect == -1)
-                return;
             // Row events are detached while selecting.
             dataGridView.RowStateChanged -= OnRowStateChanged;
             // Cleared first so only the model's item is selected, which suits grids that allow
-            // several selected rows.
+            // several selected rows; an item that is not in the grid, such as null, leaves none.
             dataGridView.ClearSelection();
-            dataGridView.Rows[rowIndexToSelect].Selected = true;
+            if (rowIndexToSelect != -1)
+                dataGridView.Rows[rowIndexToSelect].Selected = true;
             dataGridView.RowStateChanged += OnRowStateChanged;
         }
 

@@ -71,6 +71,7 @@ namespace Grapher.Tests
                 Assert.Equal(("Ea", "Va", "Vb"), (tab.Edges.Single().Name, tab.Edges[0].Start, tab.Edges[0].End));
                 Assert.Contains(communicator.Messages, m => m.Contains("Vz"));
                 Assert.Equal((2, 1), (displayer.VertexGrid.Rows.Count, displayer.EdgeGrid.Rows.Count));
+                Assert.Equal((0, 1), (displayer.VertexGrid.SelectedRows.Count, displayer.EdgeGrid.SelectedRows.Count));
                 Assert.Equal(("Vertices (2)", "Edges (1)"), (Ui.Field<Label>(displayer, "vertexLabel").Text, Ui.Field<Label>(displayer, "edgeLabel").Text));
                 Assert.Equal(120, displayer.VertexGrid.Columns[2].Width);
                 Assert.Equal("* Untitled", tab.GraphName);
@@ -121,6 +122,7 @@ namespace Grapher.Tests
                 tab.SelectVertexCommand.Execute("Va");
                 viewModel.DeleteSelectionCommand.Execute(null);
                 Assert.Equal((2, 0), (tab.Vertices.Count, tab.Edges.Count));
+                Assert.Equal((null, 0), (tab.VertexSelected, displayer.VertexGrid.SelectedRows.Count));
 
                 viewModel.UndoCommand.Execute(null);
                 Assert.Equal((3, 1), (tab.Vertices.Count, tab.Edges.Count));
