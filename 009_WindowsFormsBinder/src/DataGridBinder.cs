@@ -149,19 +149,13 @@ namespace WindowsFormsBinder
         {
             SignUpForVmEvent();
             SignUpForDataGridEvent();
+            // The grid shows the model's selected item from the start.
+            OnPropertyChanged(viewModel, new PropertyChangedEventArgs(selectedItemPropertyName));
         }
 
         private void SignUpForDataGridEvent()
         {
             dataGridView.RowStateChanged += OnRowStateChanged;
-            // A binding selects the row at the binding's position, so that position is set to the
-            // model's selected item first.
-            dataGridView.DataBindingComplete += (o, e) =>
-            {
-                int rowIndex = collection.IndexOf((T)viewModel.GetType().GetProperty(selectedItemPropertyName).GetValue(viewModel));
-                if (rowIndex != -1)
-                    dataGridView.BindingContext[dataGridView.DataSource].Position = rowIndex;
-            };
         }
 
         private void OnRowStateChanged(object o, DataGridViewRowStateChangedEventArgs e)

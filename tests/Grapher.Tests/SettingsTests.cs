@@ -44,7 +44,8 @@ namespace Grapher.Tests
 
                 viewModel.SettingsCommand.Execute(null);
                 SettingsWindow settingsWindow = Application.OpenForms.OfType<SettingsWindow>().Single();
-                Assert.Equal("VC", Ui.Find<GraphDisplayer>(settingsWindow).VertexGrid.SelectedRows[0].Cells["Name"].Value);
+                var settingsViewModel = (ISettingsViewModel)windowManager.Shown.Single();
+                Assert.Same(settingsViewModel.EdgeSelected, settingsViewModel.Edges[Ui.Find<GraphDisplayer>(settingsWindow).EdgeGrid.SelectedRows[0].Index]);
                 TabControl groups = Ui.Find<TabControl>(settingsWindow);
                 Button vertexBorderButton = groups.TabPages[0].Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<Button>().First();
                 Assert.Equal(Color.Red.ToArgb(), vertexBorderButton.BackColor.ToArgb());

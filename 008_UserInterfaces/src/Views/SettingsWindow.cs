@@ -61,8 +61,13 @@ namespace UserInterfaces.Views
             graphDisplayer.IsEdgeDirectionArrowPartOfHighlightion = true;
             graphDisplayer.IsEdgeWeightPartOfHighlightion = true;
             graphDisplayer.IsVertexPartOfHighlightion = true;
-            graphDisplayer.VertexGrid.Binds<IVertex>(viewModel, viewModel.Vertices, nameof(viewModel.VertexSelected));
-            graphDisplayer.EdgeGrid.Binds<IEdge>(viewModel, viewModel.Edges, nameof(viewModel.EdgeSelected));
+            // Bound once the grids have their handles: Mono binds a grid anew when its handle is
+            // made, and selects the first row.
+            Load += (o, e) =>
+            {
+                graphDisplayer.VertexGrid.Binds<IVertex>(viewModel, viewModel.Vertices, nameof(viewModel.VertexSelected));
+                graphDisplayer.EdgeGrid.Binds<IEdge>(viewModel, viewModel.Edges, nameof(viewModel.EdgeSelected));
+            };
             ShowDesignerSettings();
             viewModel.DesignerSettingsChanged += s => ShowDesignerSettings();
 
