@@ -165,7 +165,8 @@ namespace UserInterfaces.Views
                 if (!int.TryParse(textBox.Text, out int number) || number < minimum)
                 {
                     textBox.Text = minimum.ToString();
-                    textBox.SelectionStart = textBox.Text.Length;
+                    // Selected, so that what is typed next takes its place.
+                    textBox.SelectAll();
                 }
             };
             textBox.Binds(nameof(textBox.Text), viewModel, propertyName, BindingWay.TwoWay, new IntStringConverter());
