@@ -67,13 +67,14 @@ namespace WindowsFormsBinder
             dataGridView.RowStateChanged -= OnRowStateChanged;
             PopulateGrid();
             if (selectedItemPropertyName != null)
-                dataGridView.RowStateChanged += OnRowStateChanged;
-            if (e.Action != NotifyCollectionChangedAction.Add && selectedItemPropertyName != null)
             {
-                // The grid shows the model's selection again, which may be the same item as before.
-                OnPropertyChanged(viewModel, new PropertyChangedEventArgs(selectedItemPropertyName));
+                dataGridView.RowStateChanged += OnRowStateChanged;
+                // The grid shows the model's selection again, which may be the same item as
+                // before; an added item is selected below instead.
+                if (e.Action != NotifyCollectionChangedAction.Add)
+                    OnPropertyChanged(viewModel, new PropertyChangedEventArgs(selectedItemPropertyName));
             }
-            else if (e.Action == NotifyCollectionChangedAction.Add)
+            if (e.Action == NotifyCollectionChangedAction.Add)
             {
                 // Only the first added item is selected, whatever position it was added at.
                 int indexOfTbSelected = collection.IndexOf((T)e.NewItems[0]);

@@ -5,8 +5,8 @@ using UserInterfaces.Views;
 namespace UserInterfaces.BootStrapper
 {
     /// <summary>
-    /// Every window is created anew, shown modally and disposed once closed. Only the tester selector and solver tester
-    /// are kept, so they can be closed from elsewhere.
+    /// Every window is created anew, shown modally and disposed once closed. Only the tester
+    /// selector and solver tester are kept, so they can be closed from elsewhere.
     /// </summary>
     public class WindowManager : IWindowManager
     {
