@@ -42,7 +42,7 @@ namespace Grapher.Tests
             new GrapherMainWindow(main).Show();
             IGrapherTabPageViewModel tab = main.GrapherTabPageViewModelSelected;
             foreach (string name in edges.SelectMany(e => e.Split('>')).Distinct())
-                tab.AddVertexCommand.Execute(new[] { 10 * tab.Vertices.Count, 20 });
+                tab.AddVertexCommand.Execute(new[] { 10 + 450 * tab.Vertices.Count, 20 });
             var names = edges.SelectMany(e => e.Split('>')).Distinct().ToList();
             foreach (var pair in edges.Select(e => e.Split('>')))
                 tab.AddEdgeCommand.Execute(new[] { tab.Vertices[names.IndexOf(pair[0])].Name, tab.Vertices[names.IndexOf(pair[1])].Name });
@@ -81,8 +81,15 @@ namespace Grapher.Tests
                 Assert.Equal(definition.IsEdgeDirectionPartOfResult, displayer.IsEdgeDirectionArrowPartOfHighlightion);
                 Assert.Equal(HighlightMode.HighlightIfMarked, displayer.HighlightMode);
 
+                // The graph reaches beyond this window's canvas: it is fitted to it, and the result
+                // is drawn in the same place.
+                int[] ShownXs() => displayer.VertexGrid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["X"].Value).ToArray();
+                int[] fitted = ShownXs();
+                Assert.All(fitted, x => Assert.InRange(x, 0, displayer.Canvas.Width));
+
                 Ui.Field<Button>(window, "solveButton").PerformClick();
                 Ui.PumpUntil(() => viewModel.Edges.Count(e => e.IsMarked) == markedEdges);
+                Assert.Equal(fitted, ShownXs());
 
                 Assert.Equal(3, displayer.EdgeGrid.Rows.Count);
                 Assert.Equal(markedEdges, displayer.EdgeGrid.Rows.Cast<DataGridViewRow>().Count(r => (bool)r.Cells["IsMarked"].Value));
@@ -145,6 +152,17 @@ namespace Grapher.Tests
                 Assert.Empty(communicator.Messages);
                 Assert.Empty(Application.OpenForms.OfType<ProgressManagerWindow>());
             });
+        }
+
+        [Fact]
+        public void TheProgressOfASearchOfOverAHundredthOfIntMaxStepsRisesToTheEnd()
+        {
+            IProgressManagerViewModel progress = Ui.Factory(new TestUserCommunicator()).GetProgressManagerViewModel(new TestUserCommunicator());
+
+            // 12! orderings, as in a Hamiltonian search on 12 vertices.
+            progress.StartProgress(479001600, true);
+            progress.DitplayNthStep(300000000);
+            Assert.Equal(62, progress.Percentage);
         }
 
         [Fact]

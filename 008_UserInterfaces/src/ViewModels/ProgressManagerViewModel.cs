@@ -135,9 +135,9 @@ namespace UserInterfaces.ViewModels
 
         public void DitplayNthStep(int n)
         {
-            // numberOfAllSteps is a float, so this divides in floating point and the cast
-            // truncates: step 1 of 3 gives 33.33, shown as 33.
-            Percentage = (int)(100 * n / numberOfAllSteps);
+            // Multiplied and divided in floating point, so a step past int.MaxValue / 100 does not
+            // overflow, and the cast truncates: step 1 of 3 gives 33.33, shown as 33.
+            Percentage = (int)(100f * n / numberOfAllSteps);
         }
 
         public void StopDisplaying()

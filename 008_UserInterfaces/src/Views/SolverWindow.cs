@@ -35,6 +35,11 @@ namespace UserInterfaces.Views
             Text = Properties.Resources.SolversMenuItemName;
 
             graphDisplayer.IsResponsive = false;
+            // The graph's own coordinates may lie beyond this smaller canvas, so they are fitted to
+            // it once. The result is solved from the fitted graph; fitted again while its vertices
+            // are added one by one, it would be drawn out of shape.
+            graphDisplayer.IsResizer = true;
+            Shown += (o, e) => graphDisplayer.IsResizer = false;
             graphDisplayer.HighlightMode = HighlightMode.HighlightIfMarked;
             graphDisplayer.HighlightionCheckBox.Checked = true;
             ShowResultDefinition();
