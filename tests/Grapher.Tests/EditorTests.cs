@@ -128,7 +128,8 @@ namespace Grapher.Tests
                 Assert.Equal((3, 1), (tab.Vertices.Count, tab.Edges.Count));
                 for (int i = 0; i < 20 && tab.GraphName.StartsWith("* "); i++)
                     viewModel.UndoCommand.Execute(null);
-                Assert.Equal(("Untitled", 0), (tab.GraphName, tab.Vertices.Count));
+                Assert.Equal(("Untitled", 0, false), (tab.GraphName, tab.Vertices.Count, tab.CanDoVertexOperation));
+                Assert.Null(tab.VertexSelected);
             });
         }
 

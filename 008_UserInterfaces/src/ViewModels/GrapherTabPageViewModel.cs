@@ -599,6 +599,10 @@ namespace UserInterfaces.ViewModels
                         // refilled in place, so views bound to them keep the same instances.
                         this.Edges.Clear();
                         this.Vertices.Clear();
+                        // The old items are in neither collection any more; a refill that adds
+                        // items selects one of them anew.
+                        this.VertexSelected = null;
+                        this.EdgeSelected = null;
 
                         graph.Vertices.ToList().ForEach(v => this.vertices.Add(v));
                         graph.Edges.ToList().ForEach(e => this.edges.Add(e));
