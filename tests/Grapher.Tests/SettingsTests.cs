@@ -100,8 +100,18 @@ namespace Grapher.Tests
                 TabControl groups = Ui.Find<TabControl>(window);
                 TextBox[] designerBoxes = groups.TabPages[0].Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
 
+                // Typed digit by digit, as keystrokes replace the selection.
+                designerBoxes[0].SelectAll();
+                designerBoxes[0].SelectedText = "1";
+                designerBoxes[0].SelectedText = "8";
+                Assert.Equal(18, (int)ReloadedSetting("MarkerSize"));
                 designerBoxes[0].Text = "";
                 designerBoxes[3].Text = "abc";
+                Assert.Equal((18, 60), ((int)ReloadedSetting("MarkerSize"), (int)ReloadedSetting("SelfEdgeDiameter")));
+                // Left, the boxes take their minimum.
+                var onLeave = typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                onLeave.Invoke(designerBoxes[0], new object[] { EventArgs.Empty });
+                onLeave.Invoke(designerBoxes[3], new object[] { EventArgs.Empty });
                 TextBox percentage = Ui.Find<TextBox>(groups.TabPages[1].Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<FlowLayoutPanel>().First());
                 percentage.Text = "150";
 

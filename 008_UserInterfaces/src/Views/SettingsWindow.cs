@@ -154,22 +154,28 @@ namespace UserInterfaces.Views
         }
 
         /// <summary>
-        /// As the tester selector's time limit box, text that is no number from the minimum up is
-        /// replaced by the minimum before it reaches the view model.
+        /// As the tester selector's time limit box, only a number from the minimum up reaches the
+        /// view model: the box hands it on to a bound box that is not shown, so that a number can
+        /// be typed digit by digit. Other text is replaced by the minimum when the box is left.
         /// </summary>
         private void AddNumberBox(TableLayoutPanel table, string caption, string propertyName, int minimum)
         {
             var textBox = new TextBox { Width = 80 };
+            var boundBox = new TextBox();
+            bool IsValid() => int.TryParse(textBox.Text, out int number) && number >= minimum;
+            boundBox.TextChanged += (o, e) => textBox.Text = boundBox.Text;
+            boundBox.Binds(nameof(boundBox.Text), viewModel, propertyName, BindingWay.TwoWay, new IntStringConverter());
             textBox.TextChanged += (o, e) =>
             {
-                if (!int.TryParse(textBox.Text, out int number) || number < minimum)
-                {
-                    textBox.Text = minimum.ToString();
-                    // Selected, so that what is typed next takes its place.
-                    textBox.SelectAll();
-                }
+                if (IsValid())
+                    boundBox.Text = textBox.Text;
             };
-            textBox.Binds(nameof(textBox.Text), viewModel, propertyName, BindingWay.TwoWay, new IntStringConverter());
+            textBox.Leave += (o, e) =>
+            {
+                if (!IsValid())
+                    textBox.Text = minimum.ToString();
+            };
+            textBox.Disposed += (o, e) => boundBox.Dispose();
             AddRow(table, caption, textBox);
         }
 
