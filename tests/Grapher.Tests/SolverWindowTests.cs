@@ -157,10 +157,11 @@ namespace Grapher.Tests
         [Fact]
         public void TheProgressOfASearchOfOverAHundredthOfIntMaxStepsRisesToTheEnd()
         {
-            IProgressManagerViewModel progress = Ui.Factory(new TestUserCommunicator()).GetProgressManagerViewModel(new TestUserCommunicator());
+            var communicator = new TestUserCommunicator();
+            IProgressManagerViewModel progress = Ui.Factory(communicator).GetProgressManagerViewModel(communicator);
 
             // 12! orderings, as in a Hamiltonian search on 12 vertices.
-            progress.StartProgress(479001600, true);
+            progress.StartProgress(479001600);
             progress.DitplayNthStep(300000000);
             Assert.Equal(62, progress.Percentage);
         }

@@ -155,27 +155,24 @@ namespace UserInterfaces.Views
 
         /// <summary>
         /// As the tester selector's time limit box, only a number from the minimum up reaches the
-        /// view model: the box hands it on to a bound box that is not shown, so that a number can
-        /// be typed digit by digit. Other text is replaced by the minimum when the box is left.
+        /// view model, so that a number can be typed digit by digit. Other text is replaced by the
+        /// minimum when the box is left.
         /// </summary>
         private void AddNumberBox(TableLayoutPanel table, string caption, string propertyName, int minimum)
         {
             var textBox = new TextBox { Width = 80 };
-            var boundBox = new TextBox();
-            bool IsValid() => int.TryParse(textBox.Text, out int number) && number >= minimum;
-            boundBox.TextChanged += (o, e) => textBox.Text = boundBox.Text;
-            boundBox.Binds(nameof(boundBox.Text), viewModel, propertyName, BindingWay.TwoWay, new IntStringConverter());
+            textBox.Binds(nameof(textBox.Text), viewModel, propertyName, BindingWay.OneWay, new IntStringConverter());
+            bool IsValid(out int number) => int.TryParse(textBox.Text, out number) && number >= minimum;
             textBox.TextChanged += (o, e) =>
             {
-                if (IsValid())
-                    boundBox.Text = textBox.Text;
+                if (IsValid(out int number))
+                    viewModel.GetType().GetProperty(propertyName).SetValue(viewModel, number);
             };
             textBox.Leave += (o, e) =>
             {
-                if (!IsValid())
+                if (!IsValid(out _))
                     textBox.Text = minimum.ToString();
             };
-            textBox.Disposed += (o, e) => boundBox.Dispose();
             AddRow(table, caption, textBox);
         }
 
