@@ -47,6 +47,9 @@ namespace WindowsFormsBinder
                         // collection and the tabs stay aligned only if the removed item's tab was
                         // selected.
                         TabPage tabPageRemove = tabControl.SelectedTab;
+                        // Mono moves the focus from a removed page to the tab control and reads
+                        // the removed index as it does, so the focus is moved out of it first.
+                        tabControl.Focus();
                         tabControl.Controls.Remove(tabPageRemove);
                         tabPageRemove.Visible = false;
                         tabPageRemove = null;

@@ -130,6 +130,13 @@ namespace Grapher.Tests
                     viewModel.UndoCommand.Execute(null);
                 Assert.Equal(("Untitled", 0, false), (tab.GraphName, tab.Vertices.Count, tab.CanDoVertexOperation));
                 Assert.Null(tab.VertexSelected);
+
+                // The Edit menu's vertex items do nothing without a selected vertex.
+                viewModel.MoveVertexToCollectionStartCommand.Execute(null);
+                viewModel.MoveVertexCloserToCollectionStartCommand.Execute(null);
+                viewModel.MoveVertexToCollectionEndCommand.Execute(null);
+                viewModel.MoveVertexCloserToCollectionEndCommand.Execute(null);
+                Assert.Equal(("Untitled", 0), (tab.GraphName, communicator.Messages.Count));
             });
         }
 
@@ -202,6 +209,13 @@ namespace Grapher.Tests
                 Assert.False(window.IsDisposed);
                 Assert.Contains("\teditor test", communicator.Questions.Last());
                 Assert.DoesNotContain("\tUntitled", communicator.Questions.Last());
+
+                // The last tab closes while a button of its side panel has the focus.
+                Ui.Find<GraphDisplayer>(tabs.SelectedTab).MoveVertexToTopButton.Focus();
+                communicator.Verifications.Enqueue(true);
+                viewModel.CloseTabCommand.Execute(null);
+                Assert.Empty(communicator.Messages);
+                Assert.Equal((0, -1), (tabs.TabCount, tabs.SelectedIndex));
             });
         }
     }

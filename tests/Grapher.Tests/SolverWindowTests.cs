@@ -91,6 +91,14 @@ namespace Grapher.Tests
                 Ui.PumpUntil(() => viewModel.Edges.Count(e => e.IsMarked) == markedEdges);
                 Assert.Equal(fitted, ShownXs());
 
+                // Solved again after a resize, the result is drawn where the graph is shown.
+                window.Width += 300;
+                int[] resized = ShownXs();
+                IVertex firstResult = viewModel.Vertices[0];
+                Ui.Field<Button>(window, "solveButton").PerformClick();
+                Ui.PumpUntil(() => viewModel.Vertices[0] != firstResult);
+                Assert.Equal(resized, ShownXs());
+
                 Assert.Equal(3, displayer.EdgeGrid.Rows.Count);
                 Assert.Equal(markedEdges, displayer.EdgeGrid.Rows.Cast<DataGridViewRow>().Count(r => (bool)r.Cells["IsMarked"].Value));
                 window.Dispose();

@@ -309,6 +309,11 @@ namespace UserInterfaces.ViewModels
         public ICommand MoveVertexCloserToCollectionStartCommand =>
                     this.moveVertexCloserToCollectionStartCommand ?? (this.moveVertexCloserToCollectionStartCommand = new RelayCommand(this.ExecuteAndHanle(o =>
                         {
+                            if (this.VertexSelected == null)
+                            {
+                                return;
+                            }
+
                             this.RecordGraphState();
 
                             var currentPosition = this.Vertices.IndexOf(this.VertexSelected);
@@ -334,6 +339,11 @@ namespace UserInterfaces.ViewModels
         public ICommand MoveVertexToCollectionStartCommand =>
                     this.moveVertexToCollectionStartCommand ?? (this.moveVertexToCollectionStartCommand = new RelayCommand(this.ExecuteAndHanle(o =>
                         {
+                            if (this.VertexSelected == null)
+                            {
+                                return;
+                            }
+
                             this.RecordGraphState();
 
                             var currentPosition = this.Vertices.IndexOf(this.VertexSelected);
@@ -354,6 +364,11 @@ namespace UserInterfaces.ViewModels
         public ICommand MoveVertexCloserToCollectionEndCommand =>
                     this.moveVertexCloserToCollectionEndCommand ?? (this.moveVertexCloserToCollectionEndCommand = new RelayCommand(this.ExecuteAndHanle(o =>
                         {
+                            if (this.VertexSelected == null)
+                            {
+                                return;
+                            }
+
                             this.RecordGraphState();
 
                             var currentPosition = this.Vertices.IndexOf(this.VertexSelected);
@@ -377,6 +392,11 @@ namespace UserInterfaces.ViewModels
         public ICommand MoveVertexToCollectionEndCommand =>
                     this.moveVertexToCollectionEndCommand ?? (this.moveVertexToCollectionEndCommand = new RelayCommand(this.ExecuteAndHanle(o =>
                         {
+                            if (this.VertexSelected == null)
+                            {
+                                return;
+                            }
+
                             this.RecordGraphState();
 
                             var currentPosition = this.Vertices.IndexOf(this.VertexSelected);

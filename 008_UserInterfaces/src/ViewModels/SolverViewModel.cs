@@ -241,6 +241,14 @@ namespace UserInterfaces.ViewModels
                 }, null);
 
                 IGraph graphToSolve = graph.GetClone();
+                // A shown result holds vertices of its own, which the canvas rescales in place of
+                // the graph's, so the graph is solved where it is shown now.
+                foreach (IVertex shown in Vertices)
+                {
+                    IVertex vertex = graphToSolve.GetVertexByName(shown.Name);
+                    vertex.X = shown.X;
+                    vertex.Y = shown.Y;
+                }
                 var solverThread = new Thread(() =>
                 {
                     try
