@@ -16,18 +16,18 @@ namespace AlriTra
             try
             {
                 string result = string.Empty;
-                //encodes each character within string into binary
-                foreach (char character in input.ToCharArray())
+                //encodes each UTF-8 byte of the string into binary
+                foreach (byte character in Encoding.UTF8.GetBytes(input))
                 {
                     string bin = Convert.ToString(character, 2);
                     // Convert.ToString drops leading zeroes, so this is 8 minus the significant
-                    // bit count. For any char up to 255 that is at least 1 bit, which keeps zeroes
-                    // between 0 and 7 and fits the 3-bit field.
+                    // bit count. A byte has at least 1 bit, which keeps zeroes between 0 and 7
+                    // and fits the 3-bit field.
                     int zeroes = 8 - bin.Length;
                     int filler = rnd.Next(8);
-                    // Each character becomes a 3-bit count of leading zeroes dropped from its
+                    // Each byte becomes a 3-bit count of leading zeroes dropped from its
                     // binary form, a 3-bit filler count, that many random bits, the significant
-                    // bits, then random padding as long as the dropped zeroes. Every character
+                    // bits, then random padding as long as the dropped zeroes. Every byte
                     // takes 14 + filler bits. For 'A' (1000001, 7 bits) that is 3+3+filler+7+1.
                     result = string.Format("{0}{1}{2}{3}{4}{5}",
                         result,
@@ -120,8 +120,8 @@ namespace AlriTra
                     input2 = input2.Substring(14 + filler);
                     byteList.Add(Convert.ToByte(value.PadLeft(8, '0'), 2));
                 }
-                // ASCII maps bytes above 127 to '?', so only 7-bit characters round-trip.
-                return Encoding.ASCII.GetString(byteList.ToArray());
+                // The bytes are the word's UTF-8 form, so every character round-trips.
+                return Encoding.UTF8.GetString(byteList.ToArray());
             }
             catch { }
             return null;

@@ -543,6 +543,11 @@ namespace CustomControls
             {
                 OnRightMouseUp(sender, e);
             }
+            else
+            {
+                // Any other button only ends the drag of a vertex it grabbed.
+                selectedVertexIndex = -1;
+            }
 
             // Reset after either handler and repaint so the rubber-band line disappears.
             canvasState = CanvasState.Default;
@@ -986,11 +991,14 @@ namespace CustomControls
 
         private double GetDistanceSquareFrlomLine(int x, int y, int startPointX, int startPointY, int endPointX, int endPointY)
         {
-            int leftMostX = Math.Min(startPointX, endPointX);
-            int rightMostX = Math.Max(startPointX, endPointX);
-            // Points outside the edge's horizontal span return double.MaxValue, so they never pass
-            // the tolerance test and hits stay near the segment.
-            if (leftMostX > x || x > rightMostX)
+            int leftMostX = Math.Min(startPointX, endPointX) - lineHitTolerance;
+            int rightMostX = Math.Max(startPointX, endPointX) + lineHitTolerance;
+            int topMostY = Math.Min(startPointY, endPointY) - lineHitTolerance;
+            int bottomMostY = Math.Max(startPointY, endPointY) + lineHitTolerance;
+            // Points outside the edge's span, widened by the tolerance so that upright edges can
+            // be hit too, return double.MaxValue, so they never pass the tolerance test and hits
+            // stay near the segment.
+            if (leftMostX > x || x > rightMostX || topMostY > y || y > bottomMostY)
             {
                 return double.MaxValue;
             }
@@ -1111,6 +1119,12 @@ namespace CustomControls
         {
             int width = canvas.Width;
             int height = canvas.Height;
+            // A canvas shrunk to nothing, as in a minimised window, keeps the vertices and the
+            // last size, so that restoring it scales from that size.
+            if (width == 0 || height == 0)
+            {
+                return;
+            }
             float ratioWidth = (float)width / lastWidth;
             float ratioHeight = (float)height / lastHeight;
 

@@ -37,15 +37,16 @@ namespace Domain.GraphItems
             }
             
             Edges = edges;
-            // Degrees are set from this edge list only: a vertex seen first gets 1, overwriting
-            // any earlier count, and repeats add 1. Vertices are matched by reference, not by
-            // name, and edge names are not checked for duplicates.
+            // Degrees are set from this edge list only: a vertex seen first gets 1 on its side
+            // and 0 on the other, overwriting any earlier count, and repeats add 1. Vertices are
+            // matched by reference, not by name, and edge names are not checked for duplicates.
             edges.ToList().ForEach(
                 delegate (IEdge e)
                 {
                     if (!Vertices.Contains(e.StartVertex))
                     {
                         Vertices.Add(e.StartVertex);
+                        e.StartVertex.InputDegree = 0;
                         e.StartVertex.OutputDegree = 1;
                     } else
                     {
@@ -55,6 +56,7 @@ namespace Domain.GraphItems
                     if (!Vertices.Contains(e.EndVertex))
                     {
                         Vertices.Add(e.EndVertex);
+                        e.EndVertex.OutputDegree = 0;
                         e.EndVertex.InputDegree = 1;
                     } else
                     {
@@ -200,20 +202,21 @@ namespace Domain.GraphItems
         {
             if (Edges.Contains(edge))
             {
-                // Degrees are lowered on the vertex objects the edge holds, not looked up by name
-                // as AddEdge does.
-                edge.StartVertex.OutputDegree -= 1;
-                edge.EndVertex.InputDegree -= 1;
+                // Degrees are lowered on the graph's own vertices found by name, as AddEdge raises
+                // them.
+                GetVertexByName(edge.StartVertex.Name).OutputDegree -= 1;
+                GetVertexByName(edge.EndVertex.Name).InputDegree -= 1;
                 Edges.Remove(edge);
             }
         }
 
         public void RemoveVertex(IVertex vertex)
         {
-            // Edges are removed directly, so the degrees of the other endpoints are not lowered.
-            // ToList copies the matches first so Edges is not changed while being enumerated.
+            // Edges are removed through RemoveEdge, so the degrees of the other endpoints are
+            // lowered. ToList copies the matches first so Edges is not changed while being
+            // enumerated.
             Edges.Where(e => e.StartVertex.HasSameNameAs(vertex) || e.EndVertex.HasSameNameAs(vertex))
-                .ToList().ForEach(e => Edges.Remove(e));
+                .ToList().ForEach(e => RemoveEdge(e));
             Vertices.Remove(vertex);
         }
     }

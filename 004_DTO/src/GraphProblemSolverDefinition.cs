@@ -5,9 +5,10 @@ using Solvers.Tools;
 namespace DTO {
 	public class GraphProblemSolverDefinition {
 		/// <summary>
-		/// Both names are worked out once, here, and never refreshed.
+		/// Both names are set once, here, and never refreshed: the solver name is the one given,
+		/// or else read from a throwaway instance.
 		/// </summary>
-		public GraphProblemSolverDefinition(Type solverType, Type solverInstanceType) {
+		public GraphProblemSolverDefinition(Type solverType, Type solverInstanceType, string solverName = null) {
 			SolverType = solverType;
 			SolverInstanceType = solverInstanceType;
 			ProblemName = SolverTranslator.GetSolverVariant(SolverType).Tostring();
@@ -15,7 +16,7 @@ namespace DTO {
 			// Any exception from building a throwaway instance with a null argument is swallowed,
 			// and a fixed name is used instead.
 			try {
-				SolverName = new SolverFactory().CreateSolver(SolverInstanceType, null).Name;
+				SolverName = solverName ?? new SolverFactory().CreateSolver(SolverInstanceType, null).Name;
 			} catch {
 				SolverName = "Anonym solver";
 			}

@@ -50,9 +50,6 @@ namespace GraphGenerators
             AddVertices();
             // Each step creates the path edge and puts the opposite one into the pool.
             AddHamiltonAndReverseEdges();
-            // Adds a second opposite edge for every neighbour pair, so the pool can hold that
-            // reverse edge twice.
-            AddHamiltonReverseEdges();
             AddSelfEdges();
             AddEdgesToSelectFrom();
             SelectEdgesToUse();

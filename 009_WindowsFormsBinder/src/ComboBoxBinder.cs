@@ -75,7 +75,7 @@ namespace WindowsFormsBinder
         {
             // With no display property name this lookup is unused and each item shows its ToString
             // text.
-            PropertyInfo propertyInfo = typeof(O).GetProperty(displayPropertyName);
+            PropertyInfo propertyInfo = (displayPropertyName == null) ? null : typeof(O).GetProperty(displayPropertyName);
             comboBox.Items.Clear();
             foreach (O o in collection)
             {

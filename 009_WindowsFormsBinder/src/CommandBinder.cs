@@ -14,16 +14,16 @@ namespace WindowsFormsBinder
         {
             control.Click += (object o, System.EventArgs e) =>
             {
-                // Execute receives the bound parameter, but CanExecute is always asked with null.
+                // Execute receives the bound parameter, and CanExecute is asked with it too.
                 command.Execute(parameter);
             };
             viewModel.PropertyChanged += (object o, System.ComponentModel.PropertyChangedEventArgs e) =>
             {
-                control.Enabled = command.CanExecute(null);
+                control.Enabled = command.CanExecute(parameter);
             };
             // Sets the starting state, since no PropertyChanged may fire before the user sees the
             // control.
-            control.Enabled = command.CanExecute(null);
+            control.Enabled = command.CanExecute(parameter);
         }
 
         internal static void CreateBinding(ToolStripMenuItem menuItem, INotifyPropertyChanged viewModel, ICommand command, object parameter = null)
@@ -34,9 +34,9 @@ namespace WindowsFormsBinder
             };
             viewModel.PropertyChanged += (object o, System.ComponentModel.PropertyChangedEventArgs e) =>
             {
-                menuItem.Enabled = command.CanExecute(null);
+                menuItem.Enabled = command.CanExecute(parameter);
             };
-            menuItem.Enabled = command.CanExecute(null);
+            menuItem.Enabled = command.CanExecute(parameter);
         }
     }
 }

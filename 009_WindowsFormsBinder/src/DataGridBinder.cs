@@ -107,13 +107,12 @@ namespace WindowsFormsBinder
 
         private void OnCellValueChanged(object o, DataGridViewCellEventArgs e)
         {
-            // Detached while writing the item so the change is not echoed back as a grid rebuild.
-            collection.CollectionChanged -= OnCollectionChanged;
             int rowIndex = e.RowIndex;
-            // Header-row edits have index -1 and are skipped; note the early return leaves the
-            // collection handler detached.
+            // Header-row edits have index -1 and are skipped.
             if (rowIndex == -1)
                 return;
+            // Detached while writing the item so the change is not echoed back as a grid rebuild.
+            collection.CollectionChanged -= OnCollectionChanged;
             int columnIndex = e.ColumnIndex;
             object value = dataGridView.Rows[rowIndex].Cells[columnIndex].Value;
             T itemToSet = collection[rowIndex];

@@ -43,15 +43,15 @@ namespace WindowsFormsBinder
                         T page = (T)System.Activator.CreateInstance(typeOfTabPage, parameters);
                         break;
                     case NotifyCollectionChangedAction.Remove:
-                        // Removes the selected tab, not the page of the removed item, so the
-                        // collection and the tabs stay aligned only if the removed item's tab was
-                        // selected.
-                        TabPage tabPageRemove = tabControl.SelectedTab;
+                        // Removes the page of the removed item: the page of type T at the item's
+                        // index, as pages of other types may sit among them.
+                        TabPage tabPageRemove = tabControl.TabPages.OfType<T>().ElementAt(e.OldStartingIndex);
                         // Mono moves the focus from a removed page to the tab control and reads
                         // the removed index as it does, so the focus is moved out of it first.
                         tabControl.Focus();
                         tabControl.Controls.Remove(tabPageRemove);
                         tabPageRemove.Visible = false;
+                        tabPageRemove.Dispose();
                         tabPageRemove = null;
                         // Mono neither shows the page that takes the removed one's index nor
                         // raises SelectedIndexChanged for it, so that index is selected anew.

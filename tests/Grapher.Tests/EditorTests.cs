@@ -86,6 +86,22 @@ namespace Grapher.Tests
                 // Dragging writes the new position into the vertex's row.
                 displayer.VertexGrid.Rows[1].Cells["X"].Value = 250;
                 Assert.Equal(250, tab.Vertices[1].X);
+
+                // A canvas shrunk to nothing and restored keeps the drawing.
+                System.Drawing.Size size = displayer.Canvas.Size;
+                displayer.Canvas.Dock = DockStyle.None;
+                displayer.Canvas.Size = System.Drawing.Size.Empty;
+                displayer.Canvas.Size = size;
+                Assert.Equal((100, 120), (tab.Vertices[0].X, tab.Vertices[0].Y));
+
+                // An upright edge is hit beside it, within the tolerance.
+                displayer.NewVertexNeeded(200, 60);
+                displayer.NewVertexNeeded(200, 180);
+                displayer.NewEdgeNeeded("Vc", "Vd");
+                displayer.VertexHit("Va");
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(displayer.Canvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 202, 120, 0) });
+                Assert.Equal("Eb", tab.EdgeSelected?.Name);
             });
         }
 
@@ -137,6 +153,9 @@ namespace Grapher.Tests
                 viewModel.MoveVertexToCollectionEndCommand.Execute(null);
                 viewModel.MoveVertexCloserToCollectionEndCommand.Execute(null);
                 Assert.Equal(("Untitled", 0), (tab.GraphName, communicator.Messages.Count));
+                // An edge to a vertex that is not there is refused and leaves the graph saved.
+                tab.AddEdgeCommand.Execute(new[] { "Va", "Vb" });
+                Assert.Equal(("Untitled", 1), (tab.GraphName, communicator.Messages.Count));
             });
         }
 
@@ -177,6 +196,14 @@ namespace Grapher.Tests
                 string[] lines = File.ReadAllLines(path);
                 Assert.Equal(new[] { "editor test", "Vb", "Ea", "*V*" }, lines.Take(4));
                 Assert.Equal(new[] { "*E*", "Vb;Va;Ea;1", "***" }, lines.Skip(6));
+                // Moving the first vertex up or the last one down changes nothing.
+                tab.SelectVertexCommand.Execute("Va");
+                viewModel.MoveVertexCloserToCollectionStartCommand.Execute(null);
+                viewModel.MoveVertexToCollectionStartCommand.Execute(null);
+                tab.SelectVertexCommand.Execute("Vb");
+                viewModel.MoveVertexCloserToCollectionEndCommand.Execute(null);
+                viewModel.MoveVertexToCollectionEndCommand.Execute(null);
+                Assert.Equal("editor test", tab.GraphName);
 
                 communicator.FilePaths.Enqueue(path);
                 viewModel.LoadCommand.Execute(null);

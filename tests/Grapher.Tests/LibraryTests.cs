@@ -44,6 +44,8 @@ namespace Grapher.Tests
         private static (IGraph result, bool noSolution) Solve(Type solverInstanceType, IGraph graph)
         {
             IGraphSolver solver = new SolverFactory().CreateSolver(solverInstanceType);
+            // A stop asked for before this run must not end it.
+            solver.StopSolvingProcess();
             IGraph result = null;
             bool noSolution = false;
             solver.FinishedSolving += g => result = g;
@@ -104,6 +106,17 @@ namespace Grapher.Tests
         }
 
         [Fact]
+        public void DirectedEulerianCycleSolverRefusesAnOpenWalk()
+        {
+            // Stale degree counts let the chain pass the quick check, so the search decides.
+            IGraph graph = MakeGraph("A>B", "B>C");
+            graph.GetVertexByName("A").InputDegree = 1;
+            graph.GetVertexByName("C").OutputDegree = 1;
+
+            Assert.True(Solve(typeof(DefaultEulerianDirectedCycleSolver), graph).noSolution);
+        }
+
+        [Fact]
         public void HamiltonianPathSolverSearchesPastTheQuickChecks()
         {
             // Passes the exclusion checks (a star with one extra edge has two vertices of degree
@@ -116,6 +129,7 @@ namespace Grapher.Tests
         [Theory]
         [InlineData(typeof(IHamiltonianPathSolver), 4, 0.5, 4, 6)]
         [InlineData(typeof(IHamiltonianDirectedPathSolver), 4, 0.5, 4, 9)]
+        [InlineData(typeof(IHamiltonianDirectedPathSolver), 6, 1.0, 6, 36)]
         [InlineData(typeof(IHamiltonianCycleSolver), 6, 0.5, 6, 13)]
         [InlineData(typeof(IHamiltonianDirectedCycleSolver), 5, 0.5, 5, 15)]
         [InlineData(typeof(IEulerianPathSolver), 10, 0.5, 6, 10)]
@@ -130,6 +144,9 @@ namespace Grapher.Tests
             if (vertices >= 0)
                 Assert.Equal(vertices, graph.VertexCount);
             Assert.Equal(edges, graph.EdgeCount);
+            // At full saturation every ordered pair of vertices is joined once.
+            if (saturation == 1.0)
+                Assert.Equal(edges, graph.Edges.Select(e => (e.StartVertex, e.EndVertex)).Distinct().Count());
         }
 
         [Theory]
@@ -164,7 +181,7 @@ namespace Grapher.Tests
         [Fact]
         public void EncodedTextRoundTrips()
         {
-            string[] lines = { "Hamiltonian Path", "Default solver", "3", "t", "*Results*", "0.5", "***" };
+            string[] lines = { "Hamiltonian Path", "Default solver", "Łódź ≥ café", "3", "t", "*Results*", "0.5", "***" };
 
             Assert.Equal(lines, AlriTra.Encoder.DecodeText(AlriTra.Encoder.EncodeText(lines)));
         }
@@ -179,6 +196,12 @@ namespace Grapher.Tests
             Assert.Throws<ArgumentException>(() => graph.AddEdge(new Edge(new Vertex(0, 0, "X"), graph.GetVertexByName("A"), "E9")));
             IVertex a = graph.GetVertexByName("A");
             Assert.Equal((1, 2, 3), (a.InputDegree, a.OutputDegree, a.Degree));
+
+            graph.RemoveVertex(graph.GetVertexByName("B"));
+            Assert.Equal((1, 1), (a.InputDegree, a.OutputDegree));
+            // A vertex first seen as an end starts from no outgoing edges.
+            new Graph(new List<IEdge> { new Edge(new Vertex(0, 0, "C"), a, "E0") });
+            Assert.Equal((1, 0), (a.InputDegree, a.OutputDegree));
         }
 
         [Fact]

@@ -61,6 +61,8 @@ namespace Grapher.Tests
                 SolverTesterWindow testerWindow = SelectTester(windowManager, "Default Hamiltonian Path Solver", 2, 2);
                 var testerViewModel = windowManager.Shown.OfType<ISolverTesterViewModel>().Single();
                 Assert.Equal(1, testerViewModel.TimeLimit);
+                Assert.Equal("Given name", UserInterfaces.Utilities.ProblemSolverDefinitionFactory.GetInstance(Ui.Factory(communicator), new Solvers.SolverFactory())
+                    .CreateGraphProblemSolverDefinition(typeof(Solvers.SortestPathSolver.DijkstraSortestPathSolver), "Given name").SolverName);
 
                 Ui.Field<Button>(testerWindow, "startButton").PerformClick();
                 Ui.PumpUntil(() => testerViewModel.IsResultReady);
@@ -90,6 +92,10 @@ namespace Grapher.Tests
                 DataGridView importedTable = Ui.Find<DataGridView>(Ui.Find<ResultDisplayer>(pages[1]));
                 Assert.Equal(Cells(table), Cells(importedTable));
                 Assert.Equal(Ui.Find<Label>(Ui.Find<ResultDisplayer>(page)).Text, Ui.Find<Label>(Ui.Find<ResultDisplayer>(pages[1])).Text);
+
+                // Removing a result that is not selected removes its own tab.
+                viewModel.TestResulterTabPageViewModels.RemoveAt(0);
+                Assert.Same(pages[1], Ui.Field<TabControl>(window, "graphTabs").TabPages.OfType<TestResulterTabPage>().Single());
             });
         }
 

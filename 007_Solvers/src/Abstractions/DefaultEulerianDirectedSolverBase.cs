@@ -34,7 +34,7 @@ namespace Solvers.Abstractions
                 return true;
             }
             // A cycle needs the last edge to end at the first edge's start vertex.
-            return edgePermutation.Last().EndVertex == edgePermutation[0].StartVertex || edgePermutation.Last().StartVertex == edgePermutation[0].EndVertex;
+            return edgePermutation.Last().EndVertex == edgePermutation[0].StartVertex;
         }
     }
 }

@@ -183,17 +183,24 @@ namespace Solvers.MaxFlowSolver
 
         private void HandlePaths()
         {
-            // Each path is tried once, in the order found.
-            foreach (GraphPath graphPath in graphPaths)
+            // The paths are tried in the order found, and again while a round still pushes flow,
+            // since flow pushed along a later path can give an earlier one reserve.
+            bool isAnyPathAugmented = true;
+            while (isAnyPathAugmented)
             {
-                if (shouldStopSolving)
+                isAnyPathAugmented = false;
+                foreach (GraphPath graphPath in graphPaths)
                 {
-                    return;
-                }
-                StartingNthSolutionPossibility?.Invoke(++iterationCounter);
-                if (graphPath.IsAugmented)
-                {
-                    graphPath.ReducePathByBottleneck();
+                    if (shouldStopSolving)
+                    {
+                        return;
+                    }
+                    StartingNthSolutionPossibility?.Invoke(++iterationCounter);
+                    if (graphPath.IsAugmented)
+                    {
+                        graphPath.ReducePathByBottleneck();
+                        isAnyPathAugmented = true;
+                    }
                 }
             }
         }

@@ -43,6 +43,8 @@ namespace Solvers.SortestPathSolver
 
 		private void SetupSolver(IGraph graph)
 		{
+			// Reset here so a stop requested during an earlier run does not end this one.
+			shouldStopSolving = false;
 			vertices = graph.Vertices.ToList();
 			previousVertexByVertex = new Dictionary<IVertex, IVertex>();
 			vertices.ForEach(v => previousVertexByVertex.Add(v, null));

@@ -33,7 +33,7 @@ namespace UserInterfaces.BootStrapper
         public INameProvider GetNameProvider(bool isForVertex, string lastName = null)
         {
             string p = isForVertex ? "V" : "E";
-            NameProvider nameProvider = new NameProvider("abcdefghijklmnopqrstuxyvwz", p, false);
+            NameProvider nameProvider = new NameProvider("abcdefghijklmnopqrstuvwxyz", p, false);
             // Lets a restored graph resume naming from its last name.
             if (lastName != null)
             {

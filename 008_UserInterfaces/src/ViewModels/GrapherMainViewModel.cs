@@ -401,7 +401,7 @@ namespace UserInterfaces.ViewModels
                         {
                             string dllPath = userCommunicator.GetFilePathForOpening("Solver File | *.dll");
 
-                            if (dllPath == null)
+                            if (string.IsNullOrEmpty(dllPath))
                                 return;
 
                             // Only classes in the chosen library that implement IGraphSolver are

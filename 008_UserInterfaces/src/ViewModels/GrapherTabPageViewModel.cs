@@ -314,14 +314,14 @@ namespace UserInterfaces.ViewModels
                                 return;
                             }
 
-                            this.RecordGraphState();
-
                             var currentPosition = this.Vertices.IndexOf(this.VertexSelected);
 
                             if (currentPosition == 0)
                             {
                                 return;
                             }
+
+                            this.RecordGraphState();
 
                             // Example: selected vertex at index 2 moves to index 1; at index 0
                             // nothing moves.
@@ -344,13 +344,13 @@ namespace UserInterfaces.ViewModels
                                 return;
                             }
 
-                            this.RecordGraphState();
-
                             var currentPosition = this.Vertices.IndexOf(this.VertexSelected);
                             if (currentPosition == 0)
                             {
                                 return;
                             }
+
+                            this.RecordGraphState();
 
                             var newPosition = 0;
                             this.Vertices.Move(currentPosition, newPosition);
@@ -369,14 +369,14 @@ namespace UserInterfaces.ViewModels
                                 return;
                             }
 
-                            this.RecordGraphState();
-
                             var currentPosition = this.Vertices.IndexOf(this.VertexSelected);
                             var lastPosition = this.Vertices.Count - 1;
                             if (currentPosition == lastPosition)
                             {
                                 return;
                             }
+
+                            this.RecordGraphState();
 
                             // Example: with 4 vertices, index 2 moves to 3; at index 3 (the last)
                             // nothing moves.
@@ -397,14 +397,14 @@ namespace UserInterfaces.ViewModels
                                 return;
                             }
 
-                            this.RecordGraphState();
-
                             var currentPosition = this.Vertices.IndexOf(this.VertexSelected);
                             var lastPosition = this.Vertices.Count - 1;
                             if (currentPosition == lastPosition)
                             {
                                 return;
                             }
+
+                            this.RecordGraphState();
 
                             // Example: with 5 vertices, lastPosition is 4 and the selected vertex
                             // goes there.
@@ -421,8 +421,6 @@ namespace UserInterfaces.ViewModels
         public ICommand AddEdgeCommand =>
            this.addEdgeCommand ?? (this.addEdgeCommand = new RelayCommand(this.ExecuteAndHanle(o =>
             {
-                this.RecordGraphState();
-
                 var vertexNames = o as string[];
 
                 // Parameter order is start name, then end name.
@@ -434,6 +432,8 @@ namespace UserInterfaces.ViewModels
                     // When both names are missing, only the start name is reported.
                     throw new ArgumentException(string.Format(Resources.VertexNotExistMessage, startVertex == null ? vertexNames[0] : vertexNames[1]));
                 }
+
+                this.RecordGraphState();
 
                 this.lastEdgeName = this.edgeNameProvider.GetNextName();
                 if (this.Edges.Any(e => e.Name == this.lastEdgeName))

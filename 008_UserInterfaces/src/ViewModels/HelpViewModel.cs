@@ -17,7 +17,7 @@ namespace UserInterfaces.ViewModels
         /// <param name="htmlFileName">Name of the help file (in ./HelpHtmlFiles/ directory).</param>
         public HelpViewModel(string htmlFileName)
         {
-            var myExePath = Directory.GetCurrentDirectory();
+            var myExePath = AppDomain.CurrentDomain.BaseDirectory;
             this.Uri = new Uri(Path.Combine(myExePath, "HelpHtmlFiles", htmlFileName + ".html"));
         }
 
