@@ -243,6 +243,10 @@ namespace Grapher.Tests
                 viewModel.CloseTabCommand.Execute(null);
                 Assert.Empty(communicator.Messages);
                 Assert.Equal((0, -1), (tabs.TabCount, tabs.SelectedIndex));
+                // With no designer tab, the Edit and Solvers shortcuts do nothing.
+                viewModel.UndoCommand.Execute(null);
+                viewModel.StartSolverCommand.Execute(1);
+                Assert.Empty(communicator.Messages);
             });
         }
     }

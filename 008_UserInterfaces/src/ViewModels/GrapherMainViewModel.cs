@@ -124,8 +124,8 @@ namespace UserInterfaces.ViewModels
                         ExecuteAndHanle(delegate (object o)
                         {
                             // This and the commands below forward the parameter unchanged to the
-                            // matching command of the selected designer tab.
-                            GrapherTabPageViewModelSelected.StartSolverCommand.Execute(o);
+                            // matching command of the selected designer tab, if there is one.
+                            GrapherTabPageViewModelSelected?.StartSolverCommand.Execute(o);
                         }), null);
                 }
                 return startSolverCommand;
@@ -141,7 +141,7 @@ namespace UserInterfaces.ViewModels
                     deleteSelectionCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.DeleteSelectionCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.DeleteSelectionCommand.Execute(o);
                         }), null);
                 }
                 return deleteSelectionCommand;
@@ -157,7 +157,7 @@ namespace UserInterfaces.ViewModels
                     changeEdgeDirectionCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.ChangeEdgeDirectionCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.ChangeEdgeDirectionCommand.Execute(o);
                         }), null);
                 }
                 return changeEdgeDirectionCommand;
@@ -174,7 +174,7 @@ namespace UserInterfaces.ViewModels
                     editEdgeWeightCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.EditEdgeWeightCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.EditEdgeWeightCommand.Execute(o);
                         }), null);
                 }
                 return editEdgeWeightCommand;
@@ -191,7 +191,7 @@ namespace UserInterfaces.ViewModels
                     moveVertexCloserToCollectionStartCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.MoveVertexCloserToCollectionStartCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.MoveVertexCloserToCollectionStartCommand.Execute(o);
                         }), null);
                 }
                 return moveVertexCloserToCollectionStartCommand;
@@ -208,7 +208,7 @@ namespace UserInterfaces.ViewModels
                     moveVertexCloserToCollectionEndCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.MoveVertexCloserToCollectionEndCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.MoveVertexCloserToCollectionEndCommand.Execute(o);
                         }), null);
                 }
                 return moveVertexCloserToCollectionEndCommand;
@@ -225,7 +225,7 @@ namespace UserInterfaces.ViewModels
                     moveVertexToCollectionStartCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.MoveVertexToCollectionStartCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.MoveVertexToCollectionStartCommand.Execute(o);
                         }), null);
                 }
                 return moveVertexToCollectionStartCommand;
@@ -242,7 +242,7 @@ namespace UserInterfaces.ViewModels
                     moveVertexToCollectionEndCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.MoveVertexToCollectionEndCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.MoveVertexToCollectionEndCommand.Execute(o);
                         }), null);
                 }
                 return moveVertexToCollectionEndCommand;
@@ -259,7 +259,7 @@ namespace UserInterfaces.ViewModels
                     undoCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.UndoCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.UndoCommand.Execute(o);
                         }), null);
                 }
                 return undoCommand;
@@ -276,7 +276,7 @@ namespace UserInterfaces.ViewModels
                     saveCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.SaveCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.SaveCommand.Execute(o);
                         }), null);
                 }
                 return saveCommand;
@@ -293,7 +293,7 @@ namespace UserInterfaces.ViewModels
                     saveAsCommand = new RelayCommand(
                         ExecuteAndHanle(delegate (object o)
                         {
-                            GrapherTabPageViewModelSelected.SaveAsCommand.Execute(o);
+                            GrapherTabPageViewModelSelected?.SaveAsCommand.Execute(o);
                         }), null);
                 }
                 return saveAsCommand;
