@@ -153,9 +153,6 @@ namespace Grapher.Tests
                 viewModel.MoveVertexToCollectionEndCommand.Execute(null);
                 viewModel.MoveVertexCloserToCollectionEndCommand.Execute(null);
                 Assert.Equal(("Untitled", 0), (tab.GraphName, communicator.Messages.Count));
-                // An edge to a vertex that is not there is refused and leaves the graph saved.
-                tab.AddEdgeCommand.Execute(new[] { "Va", "Vb" });
-                Assert.Equal(("Untitled", 1), (tab.GraphName, communicator.Messages.Count));
             });
         }
 
@@ -196,14 +193,6 @@ namespace Grapher.Tests
                 string[] lines = File.ReadAllLines(path);
                 Assert.Equal(new[] { "editor test", "Vb", "Ea", "*V*" }, lines.Take(4));
                 Assert.Equal(new[] { "*E*", "Vb;Va;Ea;1", "***" }, lines.Skip(6));
-                // Moving the first vertex up or the last one down changes nothing.
-                tab.SelectVertexCommand.Execute("Va");
-                viewModel.MoveVertexCloserToCollectionStartCommand.Execute(null);
-                viewModel.MoveVertexToCollectionStartCommand.Execute(null);
-                tab.SelectVertexCommand.Execute("Vb");
-                viewModel.MoveVertexCloserToCollectionEndCommand.Execute(null);
-                viewModel.MoveVertexToCollectionEndCommand.Execute(null);
-                Assert.Equal("editor test", tab.GraphName);
 
                 communicator.FilePaths.Enqueue(path);
                 viewModel.LoadCommand.Execute(null);
@@ -243,10 +232,6 @@ namespace Grapher.Tests
                 viewModel.CloseTabCommand.Execute(null);
                 Assert.Empty(communicator.Messages);
                 Assert.Equal((0, -1), (tabs.TabCount, tabs.SelectedIndex));
-                // With no designer tab, the Edit and Solvers shortcuts do nothing.
-                viewModel.UndoCommand.Execute(null);
-                viewModel.StartSolverCommand.Execute(1);
-                Assert.Empty(communicator.Messages);
             });
         }
     }

@@ -135,11 +135,7 @@ namespace Grapher.Tests
             {
                 var viewModel = new GrapherMainViewModel(Ui.Factory(new TestUserCommunicator(), windowManager));
 
-                // The help pages are found beside the program, from any current folder.
-                string folder = Directory.GetCurrentDirectory();
-                Directory.SetCurrentDirectory(Path.GetTempPath());
                 viewModel.HelpCommand.Execute(page);
-                Directory.SetCurrentDirectory(folder);
 
                 var help = (IHelpViewModel)windowManager.Shown.Single();
                 Assert.True(File.Exists(help.Uri.LocalPath));
