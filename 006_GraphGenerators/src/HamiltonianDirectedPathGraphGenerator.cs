@@ -93,20 +93,6 @@ namespace GraphGenerators
             }
         }
 
-        private void AddHamiltonReverseEdges()
-        {
-            for (int i = 0; i < numberOfVertices - 1; i++)
-            {
-                IVertex currentVertex = vertices[i];
-                IVertex nextVertex = vertices[i + 1];
-                Edge selectedEdge = !isForward
-                    ? new Edge(currentVertex, nextVertex, edgeNameProvider.GetNextName(), 1)
-                    : new Edge(nextVertex, currentVertex, edgeNameProvider.GetNextName(), 1);
-
-                edgesToSelectFrom.Add(selectedEdge);
-            }
-        }
-
         private void AddSelfEdges()
         {
             for (int i = 0; i < numberOfVertices; i++)
