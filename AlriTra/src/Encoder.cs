@@ -17,9 +17,9 @@ namespace AlriTra
             {
                 string result = string.Empty;
                 //encodes each UTF-8 byte of the string into binary
-                foreach (byte character in Encoding.UTF8.GetBytes(input))
+                foreach (byte utf8Byte in Encoding.UTF8.GetBytes(input))
                 {
-                    string bin = Convert.ToString(character, 2);
+                    string bin = Convert.ToString(utf8Byte, 2);
                     // Convert.ToString drops leading zeroes, so this is 8 minus the significant
                     // bit count. A byte has at least 1 bit, which keeps zeroes between 0 and 7
                     // and fits the 3-bit field.
@@ -56,23 +56,23 @@ namespace AlriTra
                 Array.Reverse(arr);
                 result = new string(arr);
                 //encodes result into octal
-                string result2 = string.Empty;
+                string octalResult = string.Empty;
                 for (int i = 0; i < result.Length; i += 8)
                 {
                     // Octal digits are not padded, so a byte becomes 1 to 3 digits. The random 8
                     // or 9 between them can never occur in an octal digit, and DecodeWord splits
                     // on it.
                     string oct = Convert.ToString(Convert.ToInt32(result.Substring(i, 8), 2), 8);
-                    result2 = string.Format("{0}{1}{2}",
-                        result2,
+                    octalResult = string.Format("{0}{1}{2}",
+                        octalResult,
                         oct,
                         result.Length - i <= 8 ? "" : rnd.Next(8, 10).ToString());
                 }
                 //reverses resulted string again, for a third time
-                arr = result2.ToCharArray();
+                arr = octalResult.ToCharArray();
                 Array.Reverse(arr);
-                result2 = new string(arr);
-                return result2;
+                octalResult = new string(arr);
+                return octalResult;
             }
             catch { }
             return null;
@@ -81,11 +81,10 @@ namespace AlriTra
         {
             try
             {
-                string str = input;
                 //reverses input string
-                char[] arr = str.ToCharArray();
+                char[] arr = input.ToCharArray();
                 Array.Reverse(arr);
-                str = new string(arr);
+                string str = new string(arr);
                 //splits input string into octal pieces
                 string[] strs = str.Split(new char[2] { '8', '9' });
                 str = string.Empty;
@@ -105,19 +104,18 @@ namespace AlriTra
                 //reverses string again
                 arr = str.ToCharArray();
                 Array.Reverse(arr);
-                string input2 = new string(arr);
-                str = string.Empty;
+                string bits = new string(arr);
                 //decodes input string into bytes, and adds them to result
                 List<byte> byteList = new List<byte>();
-                while (input2.Length > 0)
+                while (bits.Length > 0)
                 {
-                    int zeroes = Convert.ToInt32(input2.Substring(0, 3), 2);
-                    int filler = Convert.ToInt32(input2.Substring(3, 3), 2);
+                    int zeroes = Convert.ToInt32(bits.Substring(0, 3), 2);
+                    int filler = Convert.ToInt32(bits.Substring(3, 3), 2);
                     // Skip the 6 header bits and the filler, then take the significant bits. The
                     // next character starts 14 + filler bits later, because the trailing random
                     // bits match the dropped zeroes.
-                    string value = input2.Substring(6 + filler, 8 - zeroes);
-                    input2 = input2.Substring(14 + filler);
+                    string value = bits.Substring(6 + filler, 8 - zeroes);
+                    bits = bits.Substring(14 + filler);
                     byteList.Add(Convert.ToByte(value.PadLeft(8, '0'), 2));
                 }
                 // The bytes are the word's UTF-8 form, so every character round-trips.
