@@ -955,7 +955,7 @@ namespace CustomControls
                 double distanceSquare =
                     startNode.Cells[2].Value.ToString() == endNode.Cells[2].Value.ToString() ?
                     GetDistanceSquareFromCircle(x, y, startX, startY) :
-                    GetDistanceSquareFrlomLine(x, y, startX, startY, endX, endY);
+                    GetDistanceSquareFromLine(x, y, startX, startY, endX, endY);
 
                 if (distanceSquare <= lineHitToleranceSquare)
                 {
@@ -989,7 +989,7 @@ namespace CustomControls
             return distanceFromBoundary * distanceFromBoundary;
         }
 
-        private double GetDistanceSquareFrlomLine(int x, int y, int startPointX, int startPointY, int endPointX, int endPointY)
+        private double GetDistanceSquareFromLine(int x, int y, int startPointX, int startPointY, int endPointX, int endPointY)
         {
             int leftMostX = Math.Min(startPointX, endPointX) - lineHitTolerance;
             int rightMostX = Math.Max(startPointX, endPointX) + lineHitTolerance;
@@ -1013,7 +1013,7 @@ namespace CustomControls
             // ref)^2 / (a^2 + c^2). From (0,0) to (4,0) the normal is (0,-4), so the point (2,3)
             // gives 144 / 16 = 9, which passes the default tolerance of 16. The numerator is
             // widened to double before it is squared.
-            return ((double)((dirNorX * x) + (dirNorY * y) + dirNorRef) * (double)((dirNorX * x) + (dirNorY * y) + dirNorRef)) / ((dirNorX * dirNorX) + (dirNorY * dirNorY));
+            return ((double)((dirNorX * x) + (dirNorY * y) + dirNorRef) * ((dirNorX * x) + (dirNorY * y) + dirNorRef)) / ((dirNorX * dirNorX) + (dirNorY * dirNorY));
         }
 
         private void GetVerticesByEdge(DataGridViewRow edgeRow, out DataGridViewRow startNodeRow, out DataGridViewRow endNodeRow)
