@@ -108,7 +108,7 @@ namespace SolverTesters
         private static int GetCaseSuccessPercentage(ResultCaseDescriptor resultCase)
         {
             int tests = resultCase.Subcases.Sum(s => s.NumberOfTests);
-            int successes = resultCase.Subcases.Sum(s => s.SuccessPercenrage * s.NumberOfTests);
+            int successes = resultCase.Subcases.Sum(s => s.SuccessPercentage * s.NumberOfTests);
             return tests == 0 ? 0 : successes / tests;
         }
 
@@ -125,7 +125,7 @@ namespace SolverTesters
                     break;
                 subcases.Add(subcase);
                 MessageGenerated?.Invoke(string.Format("Subcase with base metric {0} and saturation {1:0.##} finished: {2}% success, {3}% failure, {4}% over time.",
-                    baseMetric, saturation, subcase.SuccessPercenrage, subcase.FailurePercentage, subcase.OverTimePercenrage));
+                    baseMetric, saturation, subcase.SuccessPercentage, subcase.FailurePercentage, subcase.OverTimePercentage));
             }
             return new ResultCaseDescriptor(subcases.ToArray(), baseMetric);
         }

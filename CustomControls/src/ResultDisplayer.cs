@@ -91,8 +91,8 @@ namespace CustomControls
                 foreach (ResultSubcaseDescriptor subcase in resultCase.Subcases)
                 {
                     DataGridViewCell cell = row.Cells[saturations.IndexOf(subcase.GraphSaturation)];
-                    cell.Value = string.Format("{0} / {1} / {2}", subcase.SuccessPercenrage, subcase.FailurePercentage, subcase.OverTimePercenrage);
-                    cell.Tag = subcase.SuccessPercenrage;
+                    cell.Value = string.Format("{0} / {1} / {2}", subcase.SuccessPercentage, subcase.FailurePercentage, subcase.OverTimePercentage);
+                    cell.Tag = subcase.SuccessPercentage;
                 }
             }
             ColorCells();

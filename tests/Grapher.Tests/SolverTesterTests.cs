@@ -45,12 +45,12 @@ namespace Grapher.Tests
             Assert.Equal(Enumerable.Range(2, result.ResultCases.Count), result.ResultCases.Select(c => c.GraphBaseMetric));
             Assert.All(result.ResultCases, c => Assert.Equal(new[] { 0, 0.5, 1 }, c.Subcases.Select(s => s.GraphSaturation)));
             // Every case but the last reaches the acceptance percentage.
-            Assert.All(result.ResultCases.Take(result.ResultCases.Count - 1), c => Assert.All(c.Subcases, s => Assert.Equal(100, s.SuccessPercenrage)));
-            Assert.Contains(result.ResultCases.Last().Subcases, s => s.SuccessPercenrage < 100);
+            Assert.All(result.ResultCases.Take(result.ResultCases.Count - 1), c => Assert.All(c.Subcases, s => Assert.Equal(100, s.SuccessPercentage)));
+            Assert.Contains(result.ResultCases.Last().Subcases, s => s.SuccessPercentage < 100);
             Assert.Equal(result.ResultCases.Count * 4, messages.Count);
             ResultSubcaseDescriptor lastSubcase = result.ResultCases.Last().Subcases.Last();
-            Assert.Contains(string.Format("{0}% success, {1}% failure, {2}% over time", lastSubcase.SuccessPercenrage,
-                lastSubcase.FailurePercentage, lastSubcase.OverTimePercenrage), messages[messages.Count - 2]);
+            Assert.Contains(string.Format("{0}% success, {1}% failure, {2}% over time", lastSubcase.SuccessPercentage,
+                lastSubcase.FailurePercentage, lastSubcase.OverTimePercentage), messages[messages.Count - 2]);
             Assert.Contains("not accepted", messages.Last());
         }
 

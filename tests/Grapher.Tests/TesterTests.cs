@@ -78,8 +78,8 @@ namespace Grapher.Tests
                 Assert.Equal(2, table.Columns.Count);
                 Assert.Equal(1, result.SolvingTimeLimit);
                 ResultSubcaseDescriptor first = result.ResultCases[0].Subcases[0];
-                Assert.Equal(string.Format("{0} / {1} / {2}", first.SuccessPercenrage, first.FailurePercentage, first.OverTimePercenrage), table.Rows[0].Cells[0].Value);
-                Assert.Equal(typeof(ResultSettingsData).GetProperty(string.Format("Color{0:000}Percent", first.SuccessPercenrage / 10 * 10)).GetValue(Color(viewModel)),
+                Assert.Equal(string.Format("{0} / {1} / {2}", first.SuccessPercentage, first.FailurePercentage, first.OverTimePercentage), table.Rows[0].Cells[0].Value);
+                Assert.Equal(typeof(ResultSettingsData).GetProperty(string.Format("Color{0:000}Percent", first.SuccessPercentage / 10 * 10)).GetValue(Color(viewModel)),
                     table.Rows[0].Cells[0].Style.BackColor);
 
                 string path = Path.Combine(Path.GetTempPath(), "result.str");

@@ -39,7 +39,7 @@ namespace UserInterfaces.Utilities
                     lines.Add(rsc.NumberOfVertices.ToString());
                     lines.Add(rsc.NumberOfEdges.ToString());
                     lines.Add(rsc.NumberOfTests.ToString());
-                    lines.Add(rsc.SuccessPercenrage.ToString());
+                    lines.Add(rsc.SuccessPercentage.ToString());
                     lines.Add(rsc.FailurePercentage.ToString());
                 });
                 lines.Add("*EndRC*");

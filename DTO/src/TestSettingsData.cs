@@ -4,11 +4,10 @@ namespace DTO {
 	/// </summary>
 	public class TestSettingsData {
 
-		public TestSettingsData(int solvingTimeLimit, int acceptancePercentage, int numberOfTests, int numberOfSubcasesPerTestCase) {
+		public TestSettingsData(int solvingTimeLimit, int acceptancePercentage, int numberOfTestsPerSubcase, int numberOfSubcasesPerTestCase) {
 			SolvingTimeLimit = solvingTimeLimit;
 			AcceptancePercentage = acceptancePercentage;
-			// The numberOfTests argument becomes the count per subcase, not a total.
-			NumberOfTestsPerSubcase = numberOfTests;
+			NumberOfTestsPerSubcase = numberOfTestsPerSubcase;
 			NumberOfSubcasesPerTestCase = numberOfSubcasesPerTestCase;
 		}
 

@@ -5,14 +5,13 @@ namespace DTO {
 	/// </summary>
 	public class ResultDefinition {
 
-		public ResultDefinition(bool isEdgePartOfResult, bool isEdgeWeightPartOfResult, bool isEdgeResultValuePartOfResult, bool isVertexPartOfResult, bool isVertexResultValuePartOfResult, bool isEdgeDirectionArrowPartOfResult) {
+		public ResultDefinition(bool isEdgePartOfResult, bool isEdgeWeightPartOfResult, bool isEdgeResultValuePartOfResult, bool isVertexPartOfResult, bool isVertexResultValuePartOfResult, bool isEdgeDirectionPartOfResult) {
 			IsEdgePartOfResult = isEdgePartOfResult;
 			IsEdgeWeightPartOfResult = isEdgeWeightPartOfResult;
 			IsEdgeResultValuePartOfResult = isEdgeResultValuePartOfResult;
 			IsVertexPartOfResult = isVertexPartOfResult;
 			IsVertexResultValuePartOfResult = isVertexResultValuePartOfResult;
-			// The argument is named with "Arrow" but it fills IsEdgeDirectionPartOfResult.
-			IsEdgeDirectionPartOfResult = isEdgeDirectionArrowPartOfResult;
+			IsEdgeDirectionPartOfResult = isEdgeDirectionPartOfResult;
 		}
 
 
