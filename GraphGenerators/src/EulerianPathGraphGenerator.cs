@@ -10,11 +10,10 @@ using Tools.Abstractions;
 namespace GraphGenerators
 {
     /// <summary>
-    /// Like the undirected cycle generator, but all edges point the same way around the ring, so
-    /// every vertex has equal in-degree and out-degree. That balance is what guarantees a directed
-    /// Euler cycle.
+    /// Builds a path of numberOfEdges + 1 vertices with random edge directions, then merges
+    /// vertices. The walk is only guaranteed when direction is ignored.
     /// </summary>
-    public class EulerianDirectedCycleGraphGenerator : IGraphGenerator
+    public class EulerianPathGraphGenerator : IGraphGenerator
     {
         private readonly INameProvider vertexNameProvider;
         private readonly INameProvider edgeNameProvider;
@@ -25,9 +24,8 @@ namespace GraphGenerators
 
         private int numberOfEdges;
         private int numberOfVertices;
-        private bool isForward;
 
-        public EulerianDirectedCycleGraphGenerator(INameProvider vertexNameProvider, INameProvider edgeNameProvider)
+        public EulerianPathGraphGenerator(INameProvider vertexNameProvider, INameProvider edgeNameProvider)
         {
             this.vertexNameProvider = vertexNameProvider;
             this.edgeNameProvider = edgeNameProvider;
@@ -37,12 +35,9 @@ namespace GraphGenerators
         public IGraph Generate(int numberOfEdges, double saturation)
         {
             this.numberOfEdges = numberOfEdges;
-            // Example: 10 edges at saturation 0.5 gives (int)(1 + 0.5 * 9) = 5 vertices.
-            // Saturation 1 keeps all 10.
-            numberOfVertices = (int)(1 + saturation * (numberOfEdges - 1));
-            // One direction is drawn for the whole ring. Choosing each edge's direction separately
-            // would break the in/out balance.
-            isForward = rnd.NextDouble() < 0.5;
+            // Example: 10 edges at saturation 0.5 gives 6 vertices. Saturation 0 gives a single
+            // vertex where every edge becomes a self-loop.
+            numberOfVertices = (int)(1 + saturation * numberOfEdges);
             InitializeCollections();
             AddVertices();
             AddEdges();
@@ -59,7 +54,7 @@ namespace GraphGenerators
 
         private void AddVertices()
         {
-            for (var i = 0; i < numberOfEdges; i++)
+            for (var i = 0; i < numberOfEdges + 1; i++)
             {
                 vertices.Add(new Vertex(0, 0, vertexNameProvider.GetNextName()));
             }
@@ -67,11 +62,13 @@ namespace GraphGenerators
 
         private void AddEdges()
         {
-            for (var i = 0; i < numberOfEdges - 1; i++)
+            for (var i = 0; i < numberOfEdges; i++)
             {
                 var firstVertex = vertices[i];
                 var secondVertex = vertices[i + 1];
-                if (isForward)
+                // Direction is random per edge, because only the undirected structure has to
+                // contain the Euler path.
+                if (rnd.NextDouble() < 0.5)
                 {
                     edges.Add(new Edge(firstVertex, secondVertex, edgeNameProvider.GetNextName(), 1));
                 }
@@ -80,25 +77,11 @@ namespace GraphGenerators
                     edges.Add(new Edge(secondVertex, firstVertex, edgeNameProvider.GetNextName(), 1));
                 }
             }
-
-            var veryFirstVertex = vertices.First();
-            var veryLastVertex = vertices.Last();
-
-            // The closing edge must follow the ring's direction; otherwise the first and last
-            // vertices end up unbalanced.
-            if (isForward)
-            {
-                edges.Add(new Edge(veryLastVertex, veryFirstVertex, edgeNameProvider.GetNextName(), 1));
-            }
-            else
-            {
-                edges.Add(new Edge(veryFirstVertex, veryLastVertex, edgeNameProvider.GetNextName(), 1));
-            }
         }
 
         /// <summary>
-        /// Merging two vertices adds their in-degrees and out-degrees separately, so balanced
-        /// vertices stay balanced and the directed Euler cycle survives.
+        /// Merging keeps every edge on one walk. The number of odd-degree vertices can only stay at
+        /// two or drop to zero, so an Euler path remains.
         /// </summary>
         private void ReduceVertices()
         {
@@ -107,35 +90,32 @@ namespace GraphGenerators
                 var firstVertex = GetRandomVertex();
                 var secondVertex = GetRandomVertex(firstVertex);
 
-                var keepVertex = rnd.NextDouble() < 0.5 ? firstVertex : secondVertex;
-                var removeVertex = ReferenceEquals(keepVertex, firstVertex) ? secondVertex : firstVertex;
+                var removeVertex = rnd.NextDouble() < 0.5 ? firstVertex : secondVertex;
+                var keepVertex = ReferenceEquals(removeVertex, firstVertex) ? secondVertex : firstVertex;
 
                 for (var i = 0; i < edges.Count; i++)
                 {
-                    // Both ends are checked separately so that a self-loop on the vertex being
-                    // dropped is fully moved.
-                    if (ReferenceEquals(edges[i].StartVertex, keepVertex))
+                    if (ReferenceEquals(edges[i].StartVertex, removeVertex))
                     {
-                        edges[i] = new Edge(removeVertex, edges[i].EndVertex, edges[i].Name, 1);
+                        edges[i] = new Edge(keepVertex, edges[i].EndVertex, edges[i].Name, 1);
                     }
 
-                    if (ReferenceEquals(edges[i].EndVertex, keepVertex))
+                    if (ReferenceEquals(edges[i].EndVertex, removeVertex))
                     {
-                        edges[i] = new Edge(edges[i].StartVertex, removeVertex, edges[i].Name, 1);
+                        edges[i] = new Edge(edges[i].StartVertex, keepVertex, edges[i].Name, 1);
                     }
                 }
 
-                vertices.Remove(keepVertex);
+                vertices.Remove(removeVertex);
             }
         }
 
-        /// <summary>
-        /// Needs at least two vertices whenever an exclusion is given, or the retry never ends.
-        /// </summary>
         private IVertex GetRandomVertex(IVertex otherThanVertex = null)
         {
             var index = rnd.Next(vertices.Count);
             var result = vertices[index];
+            // Retrying with a random draw has no fixed bound but ends once any other vertex is
+            // picked.
             if (otherThanVertex != null && ReferenceEquals(result, otherThanVertex))
             {
                 return GetRandomVertex(otherThanVertex);

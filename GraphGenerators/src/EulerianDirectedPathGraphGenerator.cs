@@ -95,23 +95,23 @@ namespace GraphGenerators
                 var firstVertex = GetRandomVertex();
                 var secondVertex = GetRandomVertex(firstVertex);
 
-                var keepVertex = rnd.NextDouble() < 0.5 ? firstVertex : secondVertex;
-                var removeVertex = ReferenceEquals(keepVertex, firstVertex) ? secondVertex : firstVertex;
+                var removeVertex = rnd.NextDouble() < 0.5 ? firstVertex : secondVertex;
+                var keepVertex = ReferenceEquals(removeVertex, firstVertex) ? secondVertex : firstVertex;
 
                 for (var i = 0; i < edges.Count; i++)
                 {
-                    if (ReferenceEquals(edges[i].StartVertex, keepVertex))
+                    if (ReferenceEquals(edges[i].StartVertex, removeVertex))
                     {
-                        edges[i] = new Edge(removeVertex, edges[i].EndVertex, edges[i].Name, 1);
+                        edges[i] = new Edge(keepVertex, edges[i].EndVertex, edges[i].Name, 1);
                     }
 
-                    if (ReferenceEquals(edges[i].EndVertex, keepVertex))
+                    if (ReferenceEquals(edges[i].EndVertex, removeVertex))
                     {
-                        edges[i] = new Edge(edges[i].StartVertex, removeVertex, edges[i].Name, 1);
+                        edges[i] = new Edge(edges[i].StartVertex, keepVertex, edges[i].Name, 1);
                     }
                 }
 
-                vertices.Remove(keepVertex);
+                vertices.Remove(removeVertex);
             }
         }
 

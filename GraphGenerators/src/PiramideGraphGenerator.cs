@@ -86,9 +86,9 @@ namespace GraphGenerators
 
             IVertex[] diagonalStartVertices = GetDiagonalStartVertices();
 
-            foreach (IVertex diagonalStartData in diagonalStartVertices)
+            foreach (IVertex diagonalStartVertex in diagonalStartVertices)
             {
-                AddTrianglesOnDiagonal(diagonalStartData);
+                AddTrianglesOnDiagonal(diagonalStartVertex);
             }
         }
 
@@ -121,11 +121,11 @@ namespace GraphGenerators
             }
         }
 
-        private void AddUpperTrianglesOnDiagonal(IVertex diagonalStartData)
+        private void AddUpperTrianglesOnDiagonal(IVertex diagonalStartVertex)
         {
             List<IVertex> verticesOnDiagonal = new List<IVertex>();
 
-            for (int x = diagonalStartData.X, y = diagonalStartData.X; y < vertexMatrixMetric; y++)
+            for (int x = diagonalStartVertex.X, y = diagonalStartVertex.X; y < vertexMatrixMetric; y++)
             {
                 // Walks the diagonal at constant offset x between array indices; offset 1 with
                 // metric 3 yields [1,0] and [2,1].
@@ -171,11 +171,11 @@ namespace GraphGenerators
             }
         }
 
-        private void AddLowerTrianglesOnDiagonal(IVertex diagonalStartData)
+        private void AddLowerTrianglesOnDiagonal(IVertex diagonalStartVertex)
         {
             List<IVertex> verticesOnDiagonal = new List<IVertex>();
 
-            for (int y = diagonalStartData.Y, x = diagonalStartData.Y; x < vertexMatrixMetric; x++)
+            for (int y = diagonalStartVertex.Y, x = diagonalStartVertex.Y; x < vertexMatrixMetric; x++)
             {
                 int currentY = x - y;
 
