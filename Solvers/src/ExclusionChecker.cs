@@ -21,11 +21,11 @@ namespace Solvers
 				return true;
 			// A Hamiltonian path can only end at vertices of degree below two, so more than two of
 			// them rules the path out.
-			int numberOfVectiesWithDegreeBelowTwo = 0;
+			int numberOfVerticesWithDegreeBelowTwo = 0;
 			foreach (var v in graph.Vertices)
 				if (v.Degree < 2)
-					numberOfVectiesWithDegreeBelowTwo++;
-			if (numberOfVectiesWithDegreeBelowTwo > 2)
+					numberOfVerticesWithDegreeBelowTwo++;
+			if (numberOfVerticesWithDegreeBelowTwo > 2)
 				return true;
 			return false;
 		}
@@ -38,11 +38,11 @@ namespace Solvers
 			// that rules it out.
 			if (graph.VertexCount > graph.EdgeCount)
 				return true;
-			int numberOfVectiesWithDegreeBelowTwo = 0;
+			int numberOfVerticesWithDegreeBelowTwo = 0;
 			foreach (var v in graph.Vertices)
 				if (v.Degree < 2)
-					numberOfVectiesWithDegreeBelowTwo++;
-			if (numberOfVectiesWithDegreeBelowTwo > 2)
+					numberOfVerticesWithDegreeBelowTwo++;
+			if (numberOfVerticesWithDegreeBelowTwo > 2)
 				return true;
 			return false;
 		}
@@ -93,18 +93,18 @@ namespace Solvers
 		/// </summary>
 		private static bool CannotBeDirectedEulerian(IGraph graph, bool isCycle)
 		{
-			int numberOfWrongVerticies = 0;
+			int numberOfWrongVertices = 0;
 			foreach (var vertex in graph.Vertices.ToList())
 			{
 				if (Math.Abs(vertex.InputDegree - vertex.OutputDegree) > 1)
 					return true;
 				if (vertex.InputDegree != vertex.OutputDegree)
-					numberOfWrongVerticies++;
+					numberOfWrongVertices++;
 			}
-			if (numberOfWrongVerticies == 0)
+			if (numberOfWrongVertices == 0)
 				return false;
 			// Only a path may have two unbalanced vertices, and they become its start and end.
-			if (!isCycle && numberOfWrongVerticies == 2)
+			if (!isCycle && numberOfWrongVertices == 2)
 				return false;
 			return true;
 		}

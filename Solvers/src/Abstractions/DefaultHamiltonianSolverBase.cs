@@ -96,14 +96,14 @@ namespace Solvers.Abstractions
         /// the whole ordering. With vertices A, B, C, the pairs checked are A-B and B-C, plus C-A
         /// when cycle linking is on.
         /// </summary>
-        private bool AreVerticesLinkedInCurrentPermutation(IGraph graph, List<IVertex> verticePermutation, out List<IEdge> pathEdges)
+        private bool AreVerticesLinkedInCurrentPermutation(IGraph graph, List<IVertex> vertexPermutation, out List<IEdge> pathEdges)
         {
             pathEdges = new List<IEdge>();
 
-            for (int i = 0; i < verticePermutation.Count() - 1; i++)
+            for (int i = 0; i < vertexPermutation.Count() - 1; i++)
             {
-                var vertex1 = verticePermutation[i];
-                var vertex2 = verticePermutation[i + 1];
+                var vertex1 = vertexPermutation[i];
+                var vertex2 = vertexPermutation[i + 1];
 
                 var edge = graph.Edges.FirstOrDefault(e => AreVerticesLinkedByEdge(vertex1, vertex2, e));
 
@@ -116,8 +116,8 @@ namespace Solvers.Abstractions
             // Last and First throw on an empty ordering, so this step needs at least one vertex.
             if (shouldCheckCycleLinking)
             {
-                var vertex1 = verticePermutation.Last();
-                var vertex2 = verticePermutation.First();
+                var vertex1 = vertexPermutation.Last();
+                var vertex2 = vertexPermutation.First();
 
                 var edge = graph.Edges.FirstOrDefault(e => AreVerticesLinkedByEdge(vertex1, vertex2, e));
                 if (edge is null)
@@ -131,9 +131,7 @@ namespace Solvers.Abstractions
 
         private bool AreVerticesLinkedByEdge(IVertex vertex1, IVertex vertex2, IEdge edge)
         {
-            var name = vertex1.Name;
-            var name1 = vertex2.Name;
-             return linkingCondition(vertex1, vertex2, edge);
+            return linkingCondition(vertex1, vertex2, edge);
         }
 
         public void StopSolvingProcess()

@@ -18,7 +18,7 @@ namespace Solvers.MinimumSpanningTreeSolver
         private List<IVertex> vertices;
         private List<IEdge> edges;
         private List<IEdge> edgesChecked;
-        private List<List<IVertex>> verticeSets;
+        private List<List<IVertex>> vertexSets;
         private int iterationCounter;
 
         public string Name => Resources.MinimumSpanningTreeSolverName;
@@ -48,15 +48,15 @@ namespace Solvers.MinimumSpanningTreeSolver
             // equal weight keep their graph order.
             edges = graph.Edges.OrderBy(e => e.Weight).ToList();
             edgesChecked = new List<IEdge>();
-            verticeSets = new List<List<IVertex>>();
+            vertexSets = new List<List<IVertex>>();
             // Each vertex starts in its own set; the loop stops once one set remains, which for n
             // vertices is after n - 1 accepted edges.
-            vertices.ForEach(v => verticeSets.Add(new List<IVertex> { v }));
+            vertices.ForEach(v => vertexSets.Add(new List<IVertex> { v }));
         }
 
         private void SearchForSpanningTree()
         {
-            while (!shouldStopSolving && edgesChecked.Count < edges.Count && verticeSets.Count > 1)
+            while (!shouldStopSolving && edgesChecked.Count < edges.Count && vertexSets.Count > 1)
             {
                 StartingNthSolutionPossibility?.Invoke(++iterationCounter);
 
@@ -65,8 +65,8 @@ namespace Solvers.MinimumSpanningTreeSolver
                 IEdge actEdge = edges.First(e => !edgesChecked.Contains(e));
                 edgesChecked.Add(actEdge);
 
-                List<IVertex> setContainingStartVertex = verticeSets.First(s => s.Contains(actEdge.StartVertex));
-                List<IVertex> setContainingEndVertex = verticeSets.First(s => s.Contains(actEdge.EndVertex));
+                List<IVertex> setContainingStartVertex = vertexSets.First(s => s.Contains(actEdge.StartVertex));
+                List<IVertex> setContainingEndVertex = vertexSets.First(s => s.Contains(actEdge.EndVertex));
                 // Both ends in the same set means the edge would close a cycle, so it is skipped
                 // but still counted as checked.
                 if (setContainingStartVertex != setContainingEndVertex)
@@ -75,7 +75,7 @@ namespace Solvers.MinimumSpanningTreeSolver
                     // Merging into the start set and removing the end set keeps every vertex in
                     // exactly one set.
                     setContainingEndVertex.ForEach(v => setContainingStartVertex.Add(v));
-                    verticeSets.Remove(setContainingEndVertex);
+                    vertexSets.Remove(setContainingEndVertex);
                 }
             }
         }
@@ -86,7 +86,7 @@ namespace Solvers.MinimumSpanningTreeSolver
             {
                 return;
             }
-            else if (verticeSets.Count == 1) // Graph is connected
+            else if (vertexSets.Count == 1) // Graph is connected
             {
                 // More than one set left means the graph is disconnected and no spanning tree
                 // exists.

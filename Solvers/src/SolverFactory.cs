@@ -22,8 +22,7 @@ namespace Solvers
 		{
 			try
 			{
-				var theInstance = Activator.CreateInstance(solverInstanceType, name);
-				return (IGraphSolver)theInstance;
+				return (IGraphSolver)Activator.CreateInstance(solverInstanceType, name);
 			}
 			catch
 			{
@@ -36,8 +35,7 @@ namespace Solvers
 		{
 			try
 			{
-				var theInstance = Activator.CreateInstance(solverInstanceType);
-				return (IGraphSolver)theInstance;
+				return (IGraphSolver)Activator.CreateInstance(solverInstanceType);
 			}
 			catch
 			{

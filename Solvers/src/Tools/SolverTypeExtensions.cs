@@ -9,7 +9,7 @@ namespace Solvers.Tools
 		/// Maps each variant to its localized label. Any other value falls back to the "all
 		/// problems" text.
 		/// </summary>
-		public static string Tostring(this SolverVariant solverType) => solverType switch
+		public static string Tostring(this SolverVariant solverVariant) => solverVariant switch
 		{
 			SolverVariant.HamiltonianPath => Resources.HamiltonianPathProblemDescription,
 			SolverVariant.HamiltonianPathDirected => Resources.HamiltonianPathProblemDirectedDescription,
