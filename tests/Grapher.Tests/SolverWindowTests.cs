@@ -170,7 +170,7 @@ namespace Grapher.Tests
 
             // 12! orderings, as in a Hamiltonian search on 12 vertices.
             progress.StartProgress(479001600);
-            progress.DitplayNthStep(300000000);
+            progress.DisplayNthStep(300000000);
             Assert.Equal(62, progress.Percentage);
         }
 

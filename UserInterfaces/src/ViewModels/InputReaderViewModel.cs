@@ -94,7 +94,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to send what is in the input box.
         /// </summary>
         public ICommand SendValueCommand =>
-                    this.sendValueCommand ?? (this.sendValueCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.sendValueCommand ?? (this.sendValueCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                     {
                         var args = o as FormClosingEventArgs;
 

@@ -26,7 +26,7 @@ namespace UserInterfaces.Views
         private TrackBar percentageTrackBar;
         private TextBox percentageTextBox;
         private Label label3;
-        private Label numberOfSubcasesTrackBar;
+        private Label numberOfSubcasesLabel;
         private TableLayoutPanel tableLayoutPanel3;
         private TrackBar testNumberTrackBar;
         private TextBox testNumberTextBox;
@@ -190,7 +190,7 @@ namespace UserInterfaces.Views
             this.percentageTrackBar = new TrackBar();
             this.percentageTextBox = new TextBox();
             this.label3 = new Label();
-            this.numberOfSubcasesTrackBar = new Label();
+            this.numberOfSubcasesLabel = new Label();
             this.tableLayoutPanel3 = new TableLayoutPanel();
             this.testNumberTrackBar = new TrackBar();
             this.testNumberTextBox = new TextBox();
@@ -235,7 +235,7 @@ namespace UserInterfaces.Views
             this.tableLayoutPanel1.Controls.Add(this.label2, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.label3, 0, 2);
-            this.tableLayoutPanel1.Controls.Add(this.numberOfSubcasesTrackBar, 0, 3);
+            this.tableLayoutPanel1.Controls.Add(this.numberOfSubcasesLabel, 0, 3);
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel3, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel4, 1, 3);
             this.tableLayoutPanel1.Location = new Point(12, 168);
@@ -349,16 +349,16 @@ namespace UserInterfaces.Views
             this.label3.Text = "Number of tests per subcase:";
             this.label3.TextAlign = ContentAlignment.MiddleRight;
             //
-            // numberOfSubcasesTrackBar
+            // numberOfSubcasesLabel
             //
-            this.numberOfSubcasesTrackBar.AutoSize = true;
-            this.numberOfSubcasesTrackBar.Dock = DockStyle.Fill;
-            this.numberOfSubcasesTrackBar.Location = new Point(3, 93);
-            this.numberOfSubcasesTrackBar.Name = "numberOfSubcasesTrackBar";
-            this.numberOfSubcasesTrackBar.Size = new Size(360, 31);
-            this.numberOfSubcasesTrackBar.TabIndex = 8;
-            this.numberOfSubcasesTrackBar.Text = "Number of subcases per test case:";
-            this.numberOfSubcasesTrackBar.TextAlign = ContentAlignment.MiddleRight;
+            this.numberOfSubcasesLabel.AutoSize = true;
+            this.numberOfSubcasesLabel.Dock = DockStyle.Fill;
+            this.numberOfSubcasesLabel.Location = new Point(3, 93);
+            this.numberOfSubcasesLabel.Name = "numberOfSubcasesLabel";
+            this.numberOfSubcasesLabel.Size = new Size(360, 31);
+            this.numberOfSubcasesLabel.TabIndex = 8;
+            this.numberOfSubcasesLabel.Text = "Number of subcases per test case:";
+            this.numberOfSubcasesLabel.TextAlign = ContentAlignment.MiddleRight;
             //
             // tableLayoutPanel3
             //

@@ -85,7 +85,7 @@ namespace UserInterfaces.ViewModels
         }
 
         public ICommand SelectTesterCommand =>
-            selectTesterCommand ?? (selectTesterCommand = new RelayCommand(ExecuteAndHanle(o =>
+            selectTesterCommand ?? (selectTesterCommand = new RelayCommand(ExecuteAndHandle(o =>
             {
                 var testSettingsData = new TestSettingsData(TimeLimit, AcceptancePercentage, NumberOfTestsPerSubcase, NumberOfSubcasesPerTestCase);
                 TesterAttributesSelected?.Invoke(ProblemSolverSelected, testSettingsData);

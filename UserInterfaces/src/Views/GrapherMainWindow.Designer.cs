@@ -41,9 +41,9 @@ namespace UserInterfaces.Views
             this.makeVertexLastToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.solversToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.hamiltonPathToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.hamiltonialPathDirectedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.hamiltonialCycleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.hamiltonialCycleDirectedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hamiltonianPathDirectedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hamiltonianCycleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hamiltonianCycleDirectedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.eulerianPathToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.eulerianPathDirectedToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -270,9 +270,9 @@ namespace UserInterfaces.Views
             // 
             this.solversToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.hamiltonPathToolStripMenuItem,
-            this.hamiltonialPathDirectedToolStripMenuItem,
-            this.hamiltonialCycleToolStripMenuItem,
-            this.hamiltonialCycleDirectedToolStripMenuItem,
+            this.hamiltonianPathDirectedToolStripMenuItem,
+            this.hamiltonianCycleToolStripMenuItem,
+            this.hamiltonianCycleDirectedToolStripMenuItem,
             this.toolStripSeparator1,
             this.eulerianPathToolStripMenuItem,
             this.eulerianPathDirectedToolStripMenuItem,
@@ -297,26 +297,26 @@ namespace UserInterfaces.Views
             this.hamiltonPathToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
             this.hamiltonPathToolStripMenuItem.Text = global::UserInterfaces.Properties.Resources.HamiltonianPathMenuItemName;
             // 
-            // hamiltonialPathDirectedToolStripMenuItem
+            // hamiltonianPathDirectedToolStripMenuItem
             // 
-            this.hamiltonialPathDirectedToolStripMenuItem.Name = "hamiltonialPathDirectedToolStripMenuItem";
-            this.hamiltonialPathDirectedToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F2)));
-            this.hamiltonialPathDirectedToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
-            this.hamiltonialPathDirectedToolStripMenuItem.Text = global::UserInterfaces.Properties.Resources.HamiltonianPathDirectedMenuItemName;
+            this.hamiltonianPathDirectedToolStripMenuItem.Name = "hamiltonianPathDirectedToolStripMenuItem";
+            this.hamiltonianPathDirectedToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F2)));
+            this.hamiltonianPathDirectedToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
+            this.hamiltonianPathDirectedToolStripMenuItem.Text = global::UserInterfaces.Properties.Resources.HamiltonianPathDirectedMenuItemName;
             // 
-            // hamiltonialCycleToolStripMenuItem
+            // hamiltonianCycleToolStripMenuItem
             // 
-            this.hamiltonialCycleToolStripMenuItem.Name = "hamiltonialCycleToolStripMenuItem";
-            this.hamiltonialCycleToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F3)));
-            this.hamiltonialCycleToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
-            this.hamiltonialCycleToolStripMenuItem.Text = global::UserInterfaces.Properties.Resources.HamiltonianCycleMenuItemName;
+            this.hamiltonianCycleToolStripMenuItem.Name = "hamiltonianCycleToolStripMenuItem";
+            this.hamiltonianCycleToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F3)));
+            this.hamiltonianCycleToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
+            this.hamiltonianCycleToolStripMenuItem.Text = global::UserInterfaces.Properties.Resources.HamiltonianCycleMenuItemName;
             // 
-            // hamiltonialCycleDirectedToolStripMenuItem
+            // hamiltonianCycleDirectedToolStripMenuItem
             // 
-            this.hamiltonialCycleDirectedToolStripMenuItem.Name = "hamiltonialCycleDirectedToolStripMenuItem";
-            this.hamiltonialCycleDirectedToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F4)));
-            this.hamiltonialCycleDirectedToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
-            this.hamiltonialCycleDirectedToolStripMenuItem.Text = global::UserInterfaces.Properties.Resources.HamiltonianCycleDirectedMenuItemName;
+            this.hamiltonianCycleDirectedToolStripMenuItem.Name = "hamiltonianCycleDirectedToolStripMenuItem";
+            this.hamiltonianCycleDirectedToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F4)));
+            this.hamiltonianCycleDirectedToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
+            this.hamiltonianCycleDirectedToolStripMenuItem.Text = global::UserInterfaces.Properties.Resources.HamiltonianCycleDirectedMenuItemName;
             // 
             // toolStripSeparator1
             // 
@@ -536,9 +536,9 @@ namespace UserInterfaces.Views
         private System.Windows.Forms.ToolStripMenuItem newTabMenuItem;
         private System.Windows.Forms.ToolStripMenuItem solversToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem hamiltonPathToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem hamiltonialPathDirectedToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem hamiltonialCycleToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem hamiltonialCycleDirectedToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem hamiltonianPathDirectedToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem hamiltonianCycleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem hamiltonianCycleDirectedToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem anyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem eulerianPathToolStripMenuItem;

@@ -640,7 +640,7 @@ namespace UserInterfaces.ViewModels
                 if (resetDesignerSettingsCommand == null)
                 {
                     resetDesignerSettingsCommand = new RelayCommand(
-                        ExecuteAndHanle(o =>
+                        ExecuteAndHandle(o =>
                         {
                             // When the user declines, nothing is reset and no event is raised.
                             if(IsVerificationRefused(Resources.DesignerText))
@@ -682,7 +682,7 @@ namespace UserInterfaces.ViewModels
                 if (resetTestSettingsCommand == null)
                 {
                     resetTestSettingsCommand = new RelayCommand(
-                        ExecuteAndHanle(o =>
+                        ExecuteAndHandle(o =>
                         {
                             // When the user declines, the test settings are left unchanged and no
                             // event is raised.
@@ -714,7 +714,7 @@ namespace UserInterfaces.ViewModels
                 if (resetResultSettingsCommand == null)
                 {
                     resetResultSettingsCommand = new RelayCommand(
-                        ExecuteAndHanle(o =>
+                        ExecuteAndHandle(o =>
                         {
                             // When the user declines, the result colours are left unchanged and no
                             // event is raised.
@@ -818,7 +818,7 @@ namespace UserInterfaces.ViewModels
             //Raises the event that property has been changed
             OnPropertyChanged(caller);
 
-            //The selecting is reset ot make the changes of the Designer settings visible to the user 
+            //The selecting is reset to make the changes of the Designer settings visible to the user 
             //until he moves the pointer from the settings field that he has changed
             VertexSelected = vertices[1];
             // Selecting index 1 and then index 2 ensures VertexSelected changes, because its
@@ -840,7 +840,7 @@ namespace UserInterfaces.ViewModels
             //Raises the event that property has been changed
             OnPropertyChanged(caller);
 
-            //The selecting is reset ot make the changes of the Designer settings visible to the user 
+            //The selecting is reset to make the changes of the Designer settings visible to the user 
             //until he moves the pointer from the settings field that he has changed
             EdgeSelected = Edges[1];
             // The same toggle as for vertices, which needs at least three sample edges. Index 1 is
@@ -888,20 +888,20 @@ namespace UserInterfaces.ViewModels
 
             // The refresh code depends on these three vertices and their order, because it uses
             // indices 1 and 2.
-            Vertex savedVertexSelected1 = new Vertex(30, 10, "VA");
-            Vertex savedVertexSelected2 = new Vertex(100, 100, "VB");
-            Vertex savedVertexSelected3 = new Vertex(10, 70, "VC");
+            Vertex vertexA = new Vertex(30, 10, "VA");
+            Vertex vertexB = new Vertex(100, 100, "VB");
+            Vertex vertexC = new Vertex(10, 70, "VC");
 
-            Vertices.Add(savedVertexSelected1);
-            Vertices.Add(savedVertexSelected2);
-            Vertices.Add(savedVertexSelected3);
+            Vertices.Add(vertexA);
+            Vertices.Add(vertexB);
+            Vertices.Add(vertexC);
 
             // Index 1 must stay the self edge (VA to VA) so the self edge diameter is visible. The
             // refresh code always ends on index 2.
-            Edges.Add(new Edge(savedVertexSelected1, savedVertexSelected2, "Ea", 1));
-            Edges.Add(new Edge(savedVertexSelected1, savedVertexSelected1, "Eb", 1));
-            Edges.Add(new Edge(savedVertexSelected2, savedVertexSelected3, "Ea", 1));
-            Edges.Add(new Edge(savedVertexSelected3, savedVertexSelected1, "Ea", 1));
+            Edges.Add(new Edge(vertexA, vertexB, "Ea", 1));
+            Edges.Add(new Edge(vertexA, vertexA, "Eb", 1));
+            Edges.Add(new Edge(vertexB, vertexC, "Ea", 1));
+            Edges.Add(new Edge(vertexC, vertexA, "Ea", 1));
 
             VertexSelected = vertices[1];
             // The initial selection uses the same toggle and ends on VC.

@@ -91,19 +91,14 @@ namespace UserInterfaces.Utilities
                                                 // ResultValue and IsMarked are not written.
                                                 int x = 100 * v.X / maxX;
                                                 int y = 100 * v.Y / maxY;
-                                                var n = v.Name;
-                                                lines.Add($"{x};{y};{n}");
+                                                lines.Add($"{x};{y};{v.Name}");
                                             });
             lines.Add("*E*");
             graph.Edges.ToList().ForEach(e =>
                                             {
                                                 // The loader matches the first two fields against
                                                 // vertex names.
-                                                var s = e.Start;
-                                                var f = e.End;
-                                                var n = e.Name;
-                                                int w = e.Weight;
-                                                lines.Add($"{s};{f};{n};{w}");
+                                                lines.Add($"{e.Start};{e.End};{e.Name};{e.Weight}");
                                             });
             lines.Add("***");
             try
@@ -153,8 +148,8 @@ namespace UserInterfaces.Utilities
                     string[] lineData = line.Split(';');
                     int x = int.Parse(lineData[0]) * maxX / 100;
                     int y = int.Parse(lineData[1]) * maxY / 100;
-                    string n = lineData[2];
-                    vertices.Add(new Vertex(x, y, n));
+                    string name = lineData[2];
+                    vertices.Add(new Vertex(x, y, name));
                     line = lines[i];
                 }
                 var edges = new List<IEdge>();
@@ -165,11 +160,11 @@ namespace UserInterfaces.Utilities
                 {
                     i++;
                     string[] lineData = line.Split(';');
-                    var v1 = vertices.First(v => v.Name == lineData[0]);
-                    var v2 = vertices.First(v => v.Name == lineData[1]);
-                    string n = lineData[2];
-                    int w = int.Parse(lineData[3]);
-                    edges.Add(new Edge(v1, v2, n, w));
+                    var startVertex = vertices.First(v => v.Name == lineData[0]);
+                    var endVertex = vertices.First(v => v.Name == lineData[1]);
+                    string name = lineData[2];
+                    int weight = int.Parse(lineData[3]);
+                    edges.Add(new Edge(startVertex, endVertex, name, weight));
                     line = lines[i];
                 }
                 return new Graph(vertices, edges);

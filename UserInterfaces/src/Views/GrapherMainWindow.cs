@@ -44,9 +44,9 @@ namespace UserInterfaces.Views
 			// The number is the argument StartSolverCommand receives. The items use 1 to 11 in
 			// menu order, and the last item passes 0.
 			hamiltonPathToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 1);
-			hamiltonialPathDirectedToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 2);
-			hamiltonialCycleToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 3);
-			hamiltonialCycleDirectedToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 4);
+			hamiltonianPathDirectedToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 2);
+			hamiltonianCycleToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 3);
+			hamiltonianCycleDirectedToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 4);
 			eulerianPathToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 5);
 			eulerianPathDirectedToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 6);
 			eulerianCycleToolStripMenuItem.Binds (viewModel, viewModel.StartSolverCommand, 7);

@@ -171,7 +171,7 @@ namespace UserInterfaces.ViewModels
 
         #region commands
         public ICommand AddSolverCommand =>
-            addSolverCommand ?? (addSolverCommand = new RelayCommand(ExecuteAndHanle(o =>
+            addSolverCommand ?? (addSolverCommand = new RelayCommand(ExecuteAndHandle(o =>
             {
                 string dllPath = userCommunicator.GetFilePathForOpening("Solver File | *.dll");
                 if (string.IsNullOrEmpty(dllPath))
@@ -192,7 +192,7 @@ namespace UserInterfaces.ViewModels
         /// Only an imported solver can be deleted; its DLL is deleted at the next start.
         /// </summary>
         public ICommand DeleteSolverCommand =>
-            deleteSolverCommand ?? (deleteSolverCommand = new RelayCommand(ExecuteAndHanle(o =>
+            deleteSolverCommand ?? (deleteSolverCommand = new RelayCommand(ExecuteAndHandle(o =>
             {
                 GraphSolverDefinition solverToDelete = GraphSolverSelected;
                 if (!userCommunicator.AskForVerification(Resources.WarningText, string.Format(Resources.SureToDeleteSolverQuestion, solverToDelete.Name)))
@@ -209,7 +209,7 @@ namespace UserInterfaces.ViewModels
             }), o => GraphSolverSelected?.AssemblyName != null));
 
         public ICommand SolveCommand =>
-            solveCommand ?? (solveCommand = new RelayCommand(ExecuteAndHanle(o =>
+            solveCommand ?? (solveCommand = new RelayCommand(ExecuteAndHandle(o =>
             {
                 IGraphSolver solver = solverFactory.CreateSolver(GraphSolverSelected.SolverInstanceType);
                 IProgressManagerViewModel progress = objectFactory.GetProgressManagerViewModel(userCommunicator);
@@ -218,7 +218,7 @@ namespace UserInterfaces.ViewModels
                 string errorMessage = null;
 
                 solver.StartingProgressWithNumberOfPossibilities += n => progress.StartProgress(n, true);
-                solver.StartingNthSolutionPossibility += n => progress.DitplayNthStep(n);
+                solver.StartingNthSolutionPossibility += n => progress.DisplayNthStep(n);
                 progress.ProgressCancelled += () =>
                 {
                     isCancelled = true;

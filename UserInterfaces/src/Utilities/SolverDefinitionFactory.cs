@@ -13,7 +13,7 @@ namespace UserInterfaces.Utilities
         private static SolverDefinitionFactory instance;
         private static ISolverFactory solverFactory;
 
-        #region contructors
+        #region constructors
         private SolverDefinitionFactory(ISolverFactory solverFactory)
         {
             // Stored in a static field, so it is shared by every caller of the instance.
@@ -39,10 +39,10 @@ namespace UserInterfaces.Utilities
             // "Anonym solver". Errors from CreateSolver itself are not caught.
             if (string.IsNullOrEmpty(solverName))
             {
-                var instance = solverFactory.CreateSolver(solverInstanceType);
+                var solver = solverFactory.CreateSolver(solverInstanceType);
                 try
                 {
-                    solverName = solverInstanceType.GetProperty("Name").GetValue(instance).ToString();
+                    solverName = solverInstanceType.GetProperty("Name").GetValue(solver).ToString();
                 }
                 catch (Exception)
                 {

@@ -32,7 +32,7 @@ namespace UserInterfaces.ViewModels
         /// Gives back an action that runs the given one and shows the message of any exception
         /// to the user as an error instead of passing it on.
         /// </summary>
-        protected Action<object> ExecuteAndHanle(Action<object> action)
+        protected Action<object> ExecuteAndHandle(Action<object> action)
         {
             return o =>
             {

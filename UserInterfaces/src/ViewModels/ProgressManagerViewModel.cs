@@ -91,7 +91,7 @@ namespace UserInterfaces.ViewModels
                 {
                     // Created on first access and cached, so bindings always get the same command
                     // instance.
-                    cancelCommand = new RelayCommand(ExecuteAndHanle(
+                    cancelCommand = new RelayCommand(ExecuteAndHandle(
                         o =>
                         {
                             var args = o as CancelEventArgs;
@@ -133,7 +133,7 @@ namespace UserInterfaces.ViewModels
             Message = string.Empty;
         }
 
-        public void DitplayNthStep(int n)
+        public void DisplayNthStep(int n)
         {
             // Multiplied and divided in floating point, so a step past int.MaxValue / 100 does not
             // overflow, and the cast truncates: step 1 of 3 gives 33.33, shown as 33.

@@ -200,7 +200,7 @@ namespace UserInterfaces.ViewModels
                     // Start can be executed only while no test is in progress, so a second test
                     // cannot begin during a run.
                     startTestCommand = new RelayCommand(
-                        ExecuteAndHanle(ExecuteStartTest),
+                        ExecuteAndHandle(ExecuteStartTest),
                         o => !IsTestInProgress
                     );
                 }
@@ -218,7 +218,7 @@ namespace UserInterfaces.ViewModels
                 {
                     // Cancel can be executed only while a test is in progress.
                     cancelCommand = new RelayCommand(
-                        ExecuteAndHanle(o => 
+                        ExecuteAndHandle(o => 
                         {
                             // The parameter must be a CancelEventArgs whenever the user may
                             // decline, because declining sets Cancel on it.
@@ -227,10 +227,10 @@ namespace UserInterfaces.ViewModels
                             string queryMessage = Resources.CancelQuestion;
                             string textMessage = Resources.SureToCancelProgressMessage;
 
-                            bool ask = userCommunicator.AskForVerification(queryMessage, textMessage);
+                            bool cancelConfirmed = userCommunicator.AskForVerification(queryMessage, textMessage);
 
                             // Clearing IsTestInProgress enables Start again and disables Cancel.
-                            if(ask)
+                            if(cancelConfirmed)
                             {
                                 //The test in progress...
                                 IsTestInProgress = false;
@@ -265,7 +265,7 @@ namespace UserInterfaces.ViewModels
                 if (displayResultCommand == null)
                 {
                     displayResultCommand = new RelayCommand(
-                        ExecuteAndHanle(
+                        ExecuteAndHandle(
                             o =>
                             {
                                 // The current time limit is stamped onto the result before it is

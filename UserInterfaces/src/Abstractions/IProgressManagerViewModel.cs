@@ -15,9 +15,9 @@ namespace UserInterfaces.Abstractions
         event Action ProgressCancelled;
         event Action ProgressIsOver;
 
-        void DitplayNthStep(int n);
+        void DisplayNthStep(int n);
         /// <summary>
-        /// Sets the step total that later DitplayNthStep calls are reported against.
+        /// Sets the step total that later DisplayNthStep calls are reported against.
         /// shouldVerifyCancelling defaults to false.
         /// </summary>
         void StartProgress(int numberOfAllSteps, bool shouldVerifyCancelling = false);

@@ -101,7 +101,7 @@ namespace UserInterfaces.ViewModels
                 if (addGrapherTabPageViewModelCommand == null)
                 {
                     addGrapherTabPageViewModelCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             // Passing null instead of a path gives a new, empty design.
                             // LoadCommand passes the chosen file path.
@@ -121,7 +121,7 @@ namespace UserInterfaces.ViewModels
                 if (startSolverCommand == null)
                 {
                     startSolverCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             // This and the commands below forward the parameter unchanged to the
                             // matching command of the selected designer tab, if there is one.
@@ -139,7 +139,7 @@ namespace UserInterfaces.ViewModels
                 if (deleteSelectionCommand == null)
                 {
                     deleteSelectionCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.DeleteSelectionCommand.Execute(o);
                         }), null);
@@ -155,7 +155,7 @@ namespace UserInterfaces.ViewModels
                 if (changeEdgeDirectionCommand == null)
                 {
                     changeEdgeDirectionCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.ChangeEdgeDirectionCommand.Execute(o);
                         }), null);
@@ -172,7 +172,7 @@ namespace UserInterfaces.ViewModels
                 if (editEdgeWeightCommand == null)
                 {
                     editEdgeWeightCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.EditEdgeWeightCommand.Execute(o);
                         }), null);
@@ -189,7 +189,7 @@ namespace UserInterfaces.ViewModels
                 if (moveVertexCloserToCollectionStartCommand == null)
                 {
                     moveVertexCloserToCollectionStartCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.MoveVertexCloserToCollectionStartCommand.Execute(o);
                         }), null);
@@ -206,7 +206,7 @@ namespace UserInterfaces.ViewModels
                 if (moveVertexCloserToCollectionEndCommand == null)
                 {
                     moveVertexCloserToCollectionEndCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.MoveVertexCloserToCollectionEndCommand.Execute(o);
                         }), null);
@@ -223,7 +223,7 @@ namespace UserInterfaces.ViewModels
                 if (moveVertexToCollectionStartCommand == null)
                 {
                     moveVertexToCollectionStartCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.MoveVertexToCollectionStartCommand.Execute(o);
                         }), null);
@@ -240,7 +240,7 @@ namespace UserInterfaces.ViewModels
                 if (moveVertexToCollectionEndCommand == null)
                 {
                     moveVertexToCollectionEndCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.MoveVertexToCollectionEndCommand.Execute(o);
                         }), null);
@@ -257,7 +257,7 @@ namespace UserInterfaces.ViewModels
                 if (undoCommand == null)
                 {
                     undoCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.UndoCommand.Execute(o);
                         }), null);
@@ -274,7 +274,7 @@ namespace UserInterfaces.ViewModels
                 if (saveCommand == null)
                 {
                     saveCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.SaveCommand.Execute(o);
                         }), null);
@@ -291,7 +291,7 @@ namespace UserInterfaces.ViewModels
                 if (saveAsCommand == null)
                 {
                     saveAsCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             GrapherTabPageViewModelSelected?.SaveAsCommand.Execute(o);
                         }), null);
@@ -307,7 +307,7 @@ namespace UserInterfaces.ViewModels
                 if (loadCommand == null)
                 {
                     loadCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             // The filter uses the dialog format "description | pattern". An empty
                             // or null path means nothing was chosen.
@@ -334,7 +334,7 @@ namespace UserInterfaces.ViewModels
                 if (closeTabCommand == null)
                 {
                     closeTabCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             // A selected result tab takes precedence over a designer tab.
                             // AddNewGrapherViewModel and AddResultTabPage each clear the other
@@ -372,7 +372,7 @@ namespace UserInterfaces.ViewModels
                 if (testSolverAddedCommand == null)
                 {
                     testSolverAddedCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             // Null is passed here, while TestNewSolverCommand passes the classes
                             // found in a chosen library.
@@ -397,7 +397,7 @@ namespace UserInterfaces.ViewModels
                 if (testNewSolverCommand == null)
                 {
                     testNewSolverCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             string dllPath = userCommunicator.GetFilePathForOpening("Solver File | *.dll");
 
@@ -448,7 +448,7 @@ namespace UserInterfaces.ViewModels
                 if (exportResultCommand == null)
                 {
                     exportResultCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             // The result is read before the save dialog opens, so it is the one
                             // that was selected when the command started.
@@ -475,7 +475,7 @@ namespace UserInterfaces.ViewModels
                 if (importResultCommand == null)
                 {
                     importResultCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             string path = userCommunicator.GetFilePathForOpening("Solver Test Result File | *.str");
 
@@ -487,9 +487,9 @@ namespace UserInterfaces.ViewModels
                             ISolverTestResultManager solverTestResultManager = objectFactory.GetSolverTestResultManager();
                             // An imported result opens in a tab just like a result that comes from
                             // a test run.
-                            SolverTestResult importedSolverTestresult = solverTestResultManager.ImportSolverTestResult(path);
+                            SolverTestResult importedSolverTestResult = solverTestResultManager.ImportSolverTestResult(path);
 
-                            AddResultTabPage(importedSolverTestresult);
+                            AddResultTabPage(importedSolverTestResult);
                         }), null);
                 }
                 return importResultCommand;
@@ -503,7 +503,7 @@ namespace UserInterfaces.ViewModels
                 if (closeCommand == null)
                 {
                     closeCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             // The parameter is expected to be the CancelEventArgs of the window's
                             // closing event. Setting Cancel below keeps the window open.
@@ -539,7 +539,7 @@ namespace UserInterfaces.ViewModels
                 if (settingsCommand == null)
                 {
                     settingsCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             ISettingsViewModel newViewModel = objectFactory.GetSettingsViewModel();
                             // Both handlers push changed settings to every open tab of the
@@ -562,7 +562,7 @@ namespace UserInterfaces.ViewModels
                 if (helpCommand == null)
                 {
                     helpCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             // A parameter that is not a string becomes null here and is passed on
                             // as the section name.
@@ -583,7 +583,7 @@ namespace UserInterfaces.ViewModels
                 if (satuValueCommand == null)
                 {
                     satuValueCommand = new RelayCommand(
-                        ExecuteAndHanle(delegate (object o)
+                        ExecuteAndHandle(delegate (object o)
                         {
                             // This asks the factory for a measurer and reads its current Satu
                             // value. A NaN value shows no message at all.
@@ -672,11 +672,11 @@ namespace UserInterfaces.ViewModels
             // The selector window is closed before the tester window opens, so only one of the two
             // is shown at a time.
             windowManager.CloseTesterSelectorWindow();
-            ISolverTesterViewModel solverTestManagerVM = objectFactory.GetSolverTesterViewModel(problemSolverDefinition, settings);
+            ISolverTesterViewModel solverTesterViewModel = objectFactory.GetSolverTesterViewModel(problemSolverDefinition, settings);
             // The result arrives through ResultReady, which closes the tester window and opens a
             // result tab.
-            solverTestManagerVM.ResultReady += TestResultReady;
-            windowManager.ShowSolverTesterWindow(solverTestManagerVM);
+            solverTesterViewModel.ResultReady += TestResultReady;
+            windowManager.ShowSolverTesterWindow(solverTesterViewModel);
         }
         private void TestResultReady(SolverTestResult result)
         {

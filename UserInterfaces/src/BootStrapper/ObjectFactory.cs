@@ -32,8 +32,8 @@ namespace UserInterfaces.BootStrapper
         #region methods
         public INameProvider GetNameProvider(bool isForVertex, string lastName = null)
         {
-            string p = isForVertex ? "V" : "E";
-            NameProvider nameProvider = new NameProvider("abcdefghijklmnopqrstuvwxyz", p, false);
+            string prefix = isForVertex ? "V" : "E";
+            NameProvider nameProvider = new NameProvider("abcdefghijklmnopqrstuvwxyz", prefix, false);
             // Lets a restored graph resume naming from its last name.
             if (lastName != null)
             {
@@ -59,8 +59,7 @@ namespace UserInterfaces.BootStrapper
 
         public ISolverViewModel GetSolverViewModel(IGraph graph, SolverVariant solverVariant)
         {
-            var factory = new SolverFactory();
-            return new SolverViewModel(graph, solverVariant, this, factory);
+            return new SolverViewModel(graph, solverVariant, this, new SolverFactory());
         }
 
         /// <summary>
@@ -110,15 +109,8 @@ namespace UserInterfaces.BootStrapper
         /// </summary>
         public ISolverTester GetSolverTester(GraphProblemSolverDefinition problemSolverDefinition, TestSettingsData testSettingsData)
         {
-            Type solverInstaneType = problemSolverDefinition.SolverInstanceType;
-            Type solverType = problemSolverDefinition.SolverType;
-
-            var solverFactory = new SolverFactory();
-            var graphGeneratorFactory = new GraphGeneratorFactory();
-            var timerFactory = new TimerFactory();
-
-            return new SolverTester(solverInstaneType, solverType, solverFactory, 
-                graphGeneratorFactory, timerFactory, testSettingsData);
+            return new SolverTester(problemSolverDefinition.SolverInstanceType, problemSolverDefinition.SolverType, new SolverFactory(), 
+                new GraphGeneratorFactory(), new TimerFactory(), testSettingsData);
         }
 
         public ISolverTesterViewModel GetSolverTesterViewModel(GraphProblemSolverDefinition problemSolverDefinition, TestSettingsData testSettingsData)

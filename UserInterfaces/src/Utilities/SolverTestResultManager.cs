@@ -90,8 +90,7 @@ namespace UserInterfaces.Utilities
                 switch (endCheck)
                 {
                     case "*EndRC*":
-                        var r = new ResultCaseDescriptor(subcases.ToArray(), baseMetric);
-                        importedResult.ResultCases.Add(r);
+                        importedResult.ResultCases.Add(new ResultCaseDescriptor(subcases.ToArray(), baseMetric));
                         i++;
                         continue;
                     case "*RC*":
@@ -123,7 +122,7 @@ namespace UserInterfaces.Utilities
                 {
                     break;
                 }
-            };
+            }
             return importedResult;
         }
     }

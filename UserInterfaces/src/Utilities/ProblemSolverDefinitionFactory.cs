@@ -50,8 +50,7 @@ namespace UserInterfaces.Utilities
             // The definition uses the first interface that itself extends IGraphSolver; First
             // throws if there is none.
             var solverType = solverInstanceType.GetInterfaces().First(i => i.GetInterfaces().Contains(typeof(IGraphSolver)));
-            var def = new GraphProblemSolverDefinition(solverType, solverInstanceType, solverName);
-            return def;
+            return new GraphProblemSolverDefinition(solverType, solverInstanceType, solverName);
         }
     }
 }

@@ -42,14 +42,14 @@ namespace UserInterfaces.ViewModels
         private IVertex vertexSelected;
         private IEdge edgeSelected;
         private ICommand addVertexCommand;
-        private bool canDeleteVertex;
+        private bool canDoVertexOperation;
         private ICommand deleteVertexCommand;
         private ICommand moveVertexCloserToCollectionStartCommand;
         private ICommand moveVertexToCollectionStartCommand;
         private ICommand moveVertexCloserToCollectionEndCommand;
         private ICommand moveVertexToCollectionEndCommand;
         private ICommand addEdgeCommand;
-        private bool canDeleteEdge;
+        private bool canDeleteOrEditEdge;
         private ICommand deleteEdgeCommand;
         private ICommand editEdgeWeightCommand;
         private ICommand changeEdgeDirectionCommand;
@@ -239,15 +239,15 @@ namespace UserInterfaces.ViewModels
         /// <summary>
         /// Gets the command to add new vertex to this instance of Grapher.
         /// </summary>
-        /// <remarks>Add vertex command expects one parameter: The array of two integers denoting X and Y coordinat of the new vertex.</remarks>
+        /// <remarks>Add vertex command expects one parameter: The array of two integers denoting X and Y coordinates of the new vertex.</remarks>
         public ICommand AddVertexCommand =>
-            this.addVertexCommand ?? (this.addVertexCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+            this.addVertexCommand ?? (this.addVertexCommand = new RelayCommand(this.ExecuteAndHandle(o =>
             {
                 this.RecordGraphState();
 
-                int[] co = o as int[];
-                var x = co[0];
-                var y = co[1];
+                int[] coordinates = o as int[];
+                var x = coordinates[0];
+                var y = coordinates[1];
 
                 // Kept in a field because RecordGraphState and save pass the latest issued name on
                 // with the graph.
@@ -269,13 +269,13 @@ namespace UserInterfaces.ViewModels
         /// </summary>
         public bool CanDoVertexOperation
         {
-            get => this.canDeleteVertex;
+            get => this.canDoVertexOperation;
             
             private set
             {
-                if (this.canDeleteVertex != value)
+                if (this.canDoVertexOperation != value)
                 {
-                    this.canDeleteVertex = value;
+                    this.canDoVertexOperation = value;
                     this.OnPropertyChanged("CanDoVertexOperation");
                 }
             }
@@ -285,7 +285,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to delete the selected vertex from the instance of Grapher.
         /// </summary>
         public ICommand DeleteVertexCommand =>
-                    this.deleteVertexCommand ?? (this.deleteVertexCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.deleteVertexCommand ?? (this.deleteVertexCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                     {
                         this.RecordGraphState();
 
@@ -307,7 +307,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to move the selected vertex one spot closer to beginning of the collection, i.e. order of things on bottom left
         /// </summary>
         public ICommand MoveVertexCloserToCollectionStartCommand =>
-                    this.moveVertexCloserToCollectionStartCommand ?? (this.moveVertexCloserToCollectionStartCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.moveVertexCloserToCollectionStartCommand ?? (this.moveVertexCloserToCollectionStartCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                         {
                             if (this.VertexSelected == null)
                             {
@@ -337,7 +337,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to move the selected vertex to the beginning of the collection, i.e. order of things on bottom left
         /// </summary>
         public ICommand MoveVertexToCollectionStartCommand =>
-                    this.moveVertexToCollectionStartCommand ?? (this.moveVertexToCollectionStartCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.moveVertexToCollectionStartCommand ?? (this.moveVertexToCollectionStartCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                         {
                             if (this.VertexSelected == null)
                             {
@@ -362,7 +362,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to move the selected vertex one spot closer to end of the collection, i.e. order of things on bottom left
         /// </summary>
         public ICommand MoveVertexCloserToCollectionEndCommand =>
-                    this.moveVertexCloserToCollectionEndCommand ?? (this.moveVertexCloserToCollectionEndCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.moveVertexCloserToCollectionEndCommand ?? (this.moveVertexCloserToCollectionEndCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                         {
                             if (this.VertexSelected == null)
                             {
@@ -390,7 +390,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to move the selected vertex to the end of the collection, i.e. order of things on bottom left
         /// </summary>
         public ICommand MoveVertexToCollectionEndCommand =>
-                    this.moveVertexToCollectionEndCommand ?? (this.moveVertexToCollectionEndCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.moveVertexToCollectionEndCommand ?? (this.moveVertexToCollectionEndCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                         {
                             if (this.VertexSelected == null)
                             {
@@ -417,9 +417,9 @@ namespace UserInterfaces.ViewModels
         /// <summary>
         /// Gets the command to add new edge to this instance of Grapher.
         /// </summary>
-        /// <remarks>Add edge command expects one paramenter: Array of two strings. The names of start and end vertices for the new edge.</remarks>
+        /// <remarks>Add edge command expects one parameter: Array of two strings. The names of start and end vertices for the new edge.</remarks>
         public ICommand AddEdgeCommand =>
-           this.addEdgeCommand ?? (this.addEdgeCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+           this.addEdgeCommand ?? (this.addEdgeCommand = new RelayCommand(this.ExecuteAndHandle(o =>
             {
                 var vertexNames = o as string[];
 
@@ -451,13 +451,13 @@ namespace UserInterfaces.ViewModels
         /// </summary>
         public bool CanDeleteOrEditEdge
         {
-            get => this.canDeleteEdge;
+            get => this.canDeleteOrEditEdge;
 
             private set
             {
-                if (this.canDeleteEdge != value)
+                if (this.canDeleteOrEditEdge != value)
                 {
-                    this.canDeleteEdge = value;
+                    this.canDeleteOrEditEdge = value;
                     this.OnPropertyChanged("CanDeleteOrEditEdge");
                 }
             }
@@ -467,7 +467,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to delete selected edge from this instance of Grapher.
         /// </summary>
         public ICommand DeleteEdgeCommand =>
-                           this.deleteEdgeCommand ?? (this.deleteEdgeCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                           this.deleteEdgeCommand ?? (this.deleteEdgeCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                                {
                                    this.RecordGraphState();
 
@@ -482,7 +482,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to change the weight of the selected edge in this instance of Grapher.
         /// </summary>
         public ICommand EditEdgeWeightCommand =>
-                this.editEdgeWeightCommand ?? (this.editEdgeWeightCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                this.editEdgeWeightCommand ?? (this.editEdgeWeightCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                 {
                     // Checked before recording, so a call without a selected edge adds no undo
                     // entry and no "* " marker.
@@ -513,7 +513,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to change the direction of the selected edge in this instance of Grapher.
         /// </summary>
         public ICommand ChangeEdgeDirectionCommand =>
-                   this.changeEdgeDirectionCommand ?? (this.changeEdgeDirectionCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                   this.changeEdgeDirectionCommand ?? (this.changeEdgeDirectionCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                    {
                        if (this.EdgeSelected == null)
                        {
@@ -540,7 +540,7 @@ namespace UserInterfaces.ViewModels
         /// </summary>
         /// <remarks>Select vertex command expects one parameter: The name of the vertex to select.</remarks>
         public ICommand SelectVertexCommand =>
-                    this.selectVertexCommand ?? (this.selectVertexCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.selectVertexCommand ?? (this.selectVertexCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                     {
                         var vertexName = o as string;
                         // An unknown name yields null and clears the vertex selection. A selected
@@ -555,7 +555,7 @@ namespace UserInterfaces.ViewModels
         /// </summary>
         /// <remarks>Select edge command expects one parameter: The name of the edge to select.</remarks>
         public ICommand SelectEdgeCommand =>
-                   this.selectEdgeCommand ?? (this.selectEdgeCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                   this.selectEdgeCommand ?? (this.selectEdgeCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                    {
                        var edgeName = o as string;
                        // An unknown name yields null and clears the edge selection.
@@ -568,7 +568,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to start a Graph solver for the loaded graph.
         /// </summary>
         public ICommand StartSolverCommand =>
-                    this.startSolverCommand ?? (this.startSolverCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.startSolverCommand ?? (this.startSolverCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                     {
                         // The solver receives a clone, not the editor's own collections.
                         var graphClone = new Graph(this.Vertices, this.Edges).GetClone();
@@ -584,7 +584,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to delete selected element.
         /// </summary>
         public ICommand DeleteSelectionCommand =>
-                    this.deleteSelectionCommand ?? (this.deleteSelectionCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.deleteSelectionCommand ?? (this.deleteSelectionCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                     {
                         // A vertex takes precedence. The setters keep at most one of the two
                         // selected anyway.
@@ -602,7 +602,7 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to undo the last change.
         /// </summary>
         public ICommand UndoCommand =>
-                    this.undoCommand ?? (this.undoCommand = new RelayCommand(this.ExecuteAndHanle(o =>
+                    this.undoCommand ?? (this.undoCommand = new RelayCommand(this.ExecuteAndHandle(o =>
                     {
                         if (!this.graphStateManager.HasStateRecorded)
                         {
@@ -639,13 +639,13 @@ namespace UserInterfaces.ViewModels
         /// Gets the command to save the graph as a .gdf file.
         /// </summary>
         public ICommand SaveAsCommand =>
-                    this.saveAsCommand ?? (this.saveAsCommand = new RelayCommand(this.ExecuteAndHanle(o => this.DoSaveToFile(null))));
+                    this.saveAsCommand ?? (this.saveAsCommand = new RelayCommand(this.ExecuteAndHandle(o => this.DoSaveToFile(null))));
 
         /// <summary>
         /// Gets the command to save the graph as a .gdf file.
         /// </summary>
         public ICommand SaveCommand =>
-                    this.saveCommand ?? (this.saveCommand = new RelayCommand(this.ExecuteAndHanle(o => this.DoSaveToFile(this.filePath))));
+                    this.saveCommand ?? (this.saveCommand = new RelayCommand(this.ExecuteAndHandle(o => this.DoSaveToFile(this.filePath))));
 
         /// <summary>
         /// Gets a value indicating whether this instance of grapher has unsaved changes.
@@ -688,15 +688,15 @@ namespace UserInterfaces.ViewModels
                 return;
             }
 
-            var savedfilePath = this.graphStateManager.SaveGrapherStateToFile(new Graph(this.vertices, this.edges), this.LimitForX, this.LimitForY, this.lastVertexName, this.lastEdgeName, filePathToSave);
+            var savedFilePath = this.graphStateManager.SaveGrapherStateToFile(new Graph(this.vertices, this.edges), this.LimitForX, this.LimitForY, this.lastVertexName, this.lastEdgeName, filePathToSave);
             // A null or empty result leaves the history, path and name as they were. After a
             // successful save the history is cleared, so IsUnsaved becomes false and the rebuilt
             // name has no "* ".
-            if (!string.IsNullOrEmpty(savedfilePath))
+            if (!string.IsNullOrEmpty(savedFilePath))
             {
                 this.graphStateManager.DeleteStates();
-                this.filePath = savedfilePath;
-                this.GraphName = GetNameFromFilePath(savedfilePath);
+                this.filePath = savedFilePath;
+                this.GraphName = GetNameFromFilePath(savedFilePath);
             }
         }
 
