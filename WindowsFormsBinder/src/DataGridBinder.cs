@@ -77,25 +77,25 @@ namespace WindowsFormsBinder
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
                 // Only the first added item is selected, whatever position it was added at.
-                int indexOfTbSelected = collection.IndexOf((T)e.NewItems[0]);
+                int indexToSelect = collection.IndexOf((T)e.NewItems[0]);
                 if (threadSafe)
                 {
                     // In thread-safe mode the direct call is tried first, and any exception is
                     // taken as a call from the wrong thread and retried on the grid's thread.
                     try
                     {
-                        dataGridView.Rows[indexOfTbSelected].Selected = true;
+                        dataGridView.Rows[indexToSelect].Selected = true;
                     }
                     catch (Exception)
                     {
                         dataGridView.Invoke((MethodInvoker)delegate
                         {
-                            dataGridView.Rows[indexOfTbSelected].Selected = true;
+                            dataGridView.Rows[indexToSelect].Selected = true;
                         });
                     }
                 }
                 else
-                    dataGridView.Rows[indexOfTbSelected].Selected = true;
+                    dataGridView.Rows[indexToSelect].Selected = true;
             }
             dataGridView.CellValueChanged += OnCellValueChanged;
         }

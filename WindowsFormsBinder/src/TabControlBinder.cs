@@ -14,7 +14,7 @@ namespace WindowsFormsBinder
     /// </summary>
     static class TabControlBinder
     {
-        internal static void CreaeteBinding<T, O>(TabControl tabControl, INotifyPropertyChanged viewModel, ObservableCollection<O> collection, string selectedItemPropertyName, params object[] furtherParameters) where T : TabPage
+        internal static void CreateBinding<T, O>(TabControl tabControl, INotifyPropertyChanged viewModel, ObservableCollection<O> collection, string selectedItemPropertyName, params object[] furtherParameters) where T : TabPage
         {
             SignUpForCollectionChange<T, O>(tabControl, viewModel, collection, furtherParameters);
             if (selectedItemPropertyName != null)
@@ -36,11 +36,9 @@ namespace WindowsFormsBinder
                         // further parameters, and T needs a constructor taking them in that order.
                         list.Insert(0, tabControl);
                         object[] parameters = list.ToArray();
-                        var constructors = typeOfTabPage.GetConstructors();
-                        var parameterstype = constructors[0].GetParameters();
                         // The new page is not added to the control here, so T's constructor must
                         // add itself to the tab control.
-                        T page = (T)System.Activator.CreateInstance(typeOfTabPage, parameters);
+                        System.Activator.CreateInstance(typeOfTabPage, parameters);
                         break;
                     case NotifyCollectionChangedAction.Remove:
                         // Removes the page of the removed item: the page of type T at the item's
@@ -115,8 +113,7 @@ namespace WindowsFormsBinder
                     property.SetValue(viewModel, null);
                     return;
                 }
-                O oToSet = collection[index];
-                property.SetValue(viewModel, oToSet);
+                property.SetValue(viewModel, collection[index]);
             };
         }
     }

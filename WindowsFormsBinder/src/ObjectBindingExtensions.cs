@@ -75,16 +75,16 @@ namespace WindowsFormsBinder
 
         public static void Binds<T>(this DataGridView dataGridView, INotifyPropertyChanged viewModel, ObservableCollection<T> collection, string selectedItemPropertyName = null, GridColumnDisplayDefinitions gridColumnDisplayDefinitions = null)
         {
-            DataGridBinder<T> gridbinder = new DataGridBinder<T>(dataGridView, viewModel, collection, selectedItemPropertyName, gridColumnDisplayDefinitions);
+            DataGridBinder<T> gridBinder = new DataGridBinder<T>(dataGridView, viewModel, collection, selectedItemPropertyName, gridColumnDisplayDefinitions);
             // False makes the grid binder touch the grid directly without marshaling to the UI
             // thread.
-            gridbinder.CreateBinding(false);
+            gridBinder.CreateBinding(false);
         }
 
         public static void BindsThreadSafe<T>(this DataGridView dataGridView, INotifyPropertyChanged viewModel, ObservableCollection<T> collection, string selectedItemPropertyName = null, GridColumnDisplayDefinitions gridColumnDisplayDefinitions = null)
         {
-            DataGridBinder<T> gridbinder = new DataGridBinder<T>(dataGridView, viewModel, collection, selectedItemPropertyName, gridColumnDisplayDefinitions);
-            gridbinder.CreateBinding(true);
+            DataGridBinder<T> gridBinder = new DataGridBinder<T>(dataGridView, viewModel, collection, selectedItemPropertyName, gridColumnDisplayDefinitions);
+            gridBinder.CreateBinding(true);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace WindowsFormsBinder
         /// </summary>
         public static void Binds<T, O>(this TabControl tabControl, INotifyPropertyChanged viewModel, ObservableCollection<O> collection, string selectedItemPropertyName = null, params object[] furtherParameters) where T : TabPage
         {
-            TabControlBinder.CreaeteBinding<T, O>(tabControl, viewModel, collection, selectedItemPropertyName, furtherParameters);
+            TabControlBinder.CreateBinding<T, O>(tabControl, viewModel, collection, selectedItemPropertyName, furtherParameters);
         }
 
         public static void Binds<O>(this ComboBox comboBox, INotifyPropertyChanged viewModel, ObservableCollection<O> collection, string selectedItemPropertyName, string displayPropertyName = null) where O : class
