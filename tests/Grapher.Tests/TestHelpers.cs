@@ -64,7 +64,7 @@ namespace Grapher.Tests
     internal static class Ui
     {
         public static readonly string ExampleSolverDll = System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-            "..", "..", "..", "..", "..", "010_GrapherDevelopersLibrary", "example", "bin", "Debug", "net48", "ExampleSolver.dll"));
+            "..", "..", "..", "..", "..", "GrapherDevelopersLibrary", "example", "bin", "Debug", "net48", "ExampleSolver.dll"));
 
         /// <summary>
         /// The program's object factory, with the test's communicator and, where given, window
