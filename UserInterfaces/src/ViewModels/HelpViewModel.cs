@@ -17,8 +17,8 @@ namespace UserInterfaces.ViewModels
         /// <param name="htmlFileName">Name of the help file (in ./HelpHtmlFiles/ directory).</param>
         public HelpViewModel(string htmlFileName)
         {
-            var myExePath = AppDomain.CurrentDomain.BaseDirectory;
-            this.Uri = new Uri(Path.Combine(myExePath, "HelpHtmlFiles", htmlFileName + ".html"));
+            var programDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            this.Uri = new Uri(Path.Combine(programDirectory, "HelpHtmlFiles", htmlFileName + ".html"));
         }
 
         /// <summary>
